@@ -1,0 +1,76 @@
+using System;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace ZalroVan
+{
+    /// <summary>
+    /// Formulaire Minion.
+    /// </summary>
+    public partial class FormMinion : Form
+    {
+
+        #region Structure
+
+        /// <summary>
+        /// Sequential layout keeps cbSize before dwTime in memory, in the order the native side
+        /// reads them.
+        /// </summary>
+        [StructLayout(LayoutKind.Sequential)]
+        internal struct LASTINPUTINFO
+        {
+
+            public uint cbSize;
+            public uint dwTime;
+
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Enumérateur des onglets.
+        /// </summary>
+        public enum Onglet : int
+        {
+
+            /// <summary>
+            /// Explicit int values fix each tab's number, so reordering the members does not
+            /// renumber them.
+            /// </summary>
+            Connexion = 0,
+            Parametrage = 1,
+            Echange = 2
+
+        }
+
+        /// <summary>
+        /// Enumérateur des types de matériel.
+        /// </summary>
+        private enum TypeMateriel : int
+        {
+
+            Imprimante = 0,
+            Fax = 1
+
+        }
+
+        /// <summary>
+        /// Delegate d'écriture dans label ERREUR en multithreading.
+        /// </summary>
+        /// <param name="csTexte">Message erreur à afficher.</param>
+        public delegate void SetTextLibErreurCallBack(string csTexte);
+
+        #region Constructeur
+
+        /// <summary>
+        /// Constructeur statique.
+        /// </summary>
+        static FormMinion()
+        {
+        }
+
+        #endregion
+
+    }
+
+} // ZalroVan

@@ -1,0 +1,4 @@
+namespace ZalroVan
+{
+    public delegate void OuvreFichierLieDelegate(string csFichier);
+}
