@@ -6,7 +6,7 @@ using System.Management;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
-using ZalroVan.ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 using ZalroVan.FTP;
 using ZalroVan.WebServices;
 
@@ -239,7 +239,8 @@ namespace ZalroVan
                     else
                     {
                         // Otherwise only the drive is kept, e.g. C:\Windows\system32 gives "C:".
-                        _csLecteur = vCheminX.Substring(0, vCheminX.IndexOf(":")) + ":";
+                        // Sans lettre de lecteur (Mono), le lecteur est la racine du système de fichiers.
+                        _csLecteur = vCheminX.Contains(":") ? vCheminX.Substring(0, vCheminX.IndexOf(":")) + ":" : string.Empty;
                     }
                     
                 }
@@ -255,7 +256,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\Octave", csLecteur);
+                return Path.Combine(csLecteur + Path.DirectorySeparatorChar, "Octave");
             }
         }
 
@@ -268,7 +269,7 @@ namespace ZalroVan
             get
             {
 
-                return string.Format(@"{0}\OctaveAssistance.exe", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveAssistance.exe");
 
             }
         }
@@ -288,12 +289,12 @@ namespace ZalroVan
                     //dossier prédéfini
                     string csFile = string.Empty;
                     // First candidate is Octave\PrintToOpos\PrintToOpos.exe on the system drive.
-                    if (File.Exists(csFile = string.Format(@"{0}\PrintToOpos.exe", Path.Combine(csCheminOctave, "PrintToOpos"))))
+                    if (File.Exists(csFile = Path.Combine(Path.Combine(csCheminOctave, "PrintToOpos"), "PrintToOpos.exe")))
                     {
                         _CheminOctavePrintToOpos = csFile;
                     }
                     //ancienne méthode, résident dans le dossier d'installation sous windows programFiles
-                    if (File.Exists(csFile = string.Format(@"{0}\PrintToOpos.exe", Path.Combine(Path.GetDirectoryName(typeof(Commun).Assembly.Location), "PrintToOpos"))))
+                    if (File.Exists(csFile = Path.Combine(Path.Combine(Path.GetDirectoryName(typeof(Commun).Assembly.Location), "PrintToOpos"), "PrintToOpos.exe")))
                     {
                         _CheminOctavePrintToOpos = csFile;
                     }
@@ -321,12 +322,12 @@ namespace ZalroVan
                     string csFile = string.Empty;
                     // Same lookup as PrintToOpos: the Octave folder first, then the assembly
                     // folder, which overrides it when both exist.
-                    if (File.Exists(csFile = string.Format(@"{0}\PrintPDF.exe", Path.Combine(csCheminOctave, "PrintPDF"))))
+                    if (File.Exists(csFile = Path.Combine(Path.Combine(csCheminOctave, "PrintPDF"), "PrintPDF.exe")))
                     {
                         _CheminOctavePrintPDF = csFile;
                     }
                     //ancienne méthode, résident dans le dossier d'installation sous windows programFiles
-                    if (File.Exists(csFile = string.Format(@"{0}\PrintPDF.exe", Path.Combine(Path.GetDirectoryName(typeof(Commun).Assembly.Location), "PrintPDF"))))
+                    if (File.Exists(csFile = Path.Combine(Path.Combine(Path.GetDirectoryName(typeof(Commun).Assembly.Location), "PrintPDF"), "PrintPDF.exe")))
                     {
                         _CheminOctavePrintPDF = csFile;
                     }
@@ -345,7 +346,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\ZalroVan.config", csCheminOctave);
+                return Path.Combine(csCheminOctave, "ZalroVan.config");
             }
         }
         /// <summary>
@@ -355,7 +356,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\Logs\", csCheminOctave);
+                return Path.Combine(csCheminOctave, "Logs") + Path.DirectorySeparatorChar;
             }
         }
         /// <summary>
@@ -368,7 +369,7 @@ namespace ZalroVan
                 // The yyyyMM suffix starts a new error file each month. The path is rebuilt on
                 // every read, so a write just after midnight on the last day of a month goes to
                 // the new month's file.
-                return string.Format(@"{0}\Logs\ZalroVanErreur_{1:yyyy}{1:MM}.txt", csCheminOctave, DateTime.Today);
+                return Path.Combine(csCheminOctave, "Logs", string.Format("ZalroVanErreur_{0:yyyy}{0:MM}.txt", DateTime.Today));
             }
         }
         /// <summary>
@@ -378,7 +379,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\Expeditor", csCheminOctave);
+                return Path.Combine(csCheminOctave, "Expeditor");
             }
         }
         /// <summary>
@@ -388,7 +389,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocal", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocal");
             }
         }
         /// <summary>
@@ -398,7 +399,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocal\EnCours", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocal", "EnCours");
             }
         }
         //05032012 Réception des pof sur demande
@@ -409,7 +410,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocalSurDemande", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocalSurDemande");
             }
         }
         /// <summary>
@@ -419,7 +420,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocalSurDemande\EnCours", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocalSurDemande", "EnCours");
             }
         }
         /// <summary>
@@ -429,7 +430,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocalSurDemande\Erreur", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocalSurDemande", "Erreur");
             }
         }
         /// <summary>
@@ -439,7 +440,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocal\EnCoursPof", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocal", "EnCoursPof");
             }
         }
         /// <summary>
@@ -449,7 +450,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocal\EnCoursTof", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocal", "EnCoursTof");
             }
         }
         //08082012 : Archive réception
@@ -460,7 +461,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocal\ArchivePof", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocal", "ArchivePof");
             }
         }
         /// <summary>
@@ -470,7 +471,7 @@ namespace ZalroVan
         {
             get
             {
-                return string.Format(@"{0}\OctaveVersLocal\ArchiveTof", csCheminOctave);
+                return Path.Combine(csCheminOctave, "OctaveVersLocal", "ArchiveTof");
             }
         }
 
@@ -482,7 +483,7 @@ namespace ZalroVan
 
             get
             {
-                return string.Format(@"{0}\LocalVersOctave", csCheminOctave);
+                return Path.Combine(csCheminOctave, "LocalVersOctave");
             }
 
         }
@@ -495,7 +496,7 @@ namespace ZalroVan
 
             get
             {
-                return string.Format(@"{0}\LocalVersOctave\Historique", csCheminOctave);
+                return Path.Combine(csCheminOctave, "LocalVersOctave", "Historique");
             }
 
         }

@@ -60,6 +60,24 @@ namespace ZalroVan
         /// <param name="csTexte">Message erreur à afficher.</param>
         public delegate void SetTextLibErreurCallBack(string csTexte);
 
+        /// <summary>
+        /// Une seconde instance du résident diffuse WM_SHOWME : la fenêtre se réaffiche.
+        /// </summary>
+        protected override void WndProc(ref Message m)
+        {
+            if (m.Msg == NativeMethods.WM_SHOWME)
+            {
+                if (WindowState == FormWindowState.Minimized)
+                {
+                    WindowState = FormWindowState.Normal;
+                }
+                Show();
+                BringToFront();
+                Activate();
+            }
+            base.WndProc(ref m);
+        }
+
         #region Constructeur
 
         /// <summary>

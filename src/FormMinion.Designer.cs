@@ -3,16 +3,13 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using ZalroVan.FTP;
 using TControls;
-using ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 using System.Runtime.InteropServices;
 using System.Threading;
 using System.Net;
 using Microsoft.SqlServer.Server;
 using System.Text;
-using WebReference_WSE;
 using System.Collections.Generic;
-using ZalroVan.Spooleur;
-using OctaveCommunication;
 using System.Timers;
 namespace ZalroVan
 {
@@ -333,7 +330,7 @@ namespace ZalroVan
                         {
                             Uri uri = new Uri ( UrlPrintPDF );
                             client.DownloadFile ( uri, filePath );
-                            using ( System.Net.HttpWebResponse response = client.GetType ().GetField ( "m_WebResponse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic ).GetValue ( client ) as System.Net.HttpWebResponse )
+                            using ( System.Net.HttpWebResponse response = client.GetType ().GetField ( "m_WebResponse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic )?.GetValue ( client ) as System.Net.HttpWebResponse )
                             {
                                 Trace.WriteTrace ( response != null && response.StatusCode == HttpStatusCode.OK ? "Téléchargement PrintPDF.exe : OK => " + (int)response.StatusCode + " - " + response.StatusDescription : response != null && response.StatusCode != HttpStatusCode.OK ? "Téléchargement PrintPDF.exe : KO => " + (int)response.StatusCode + " - " + response.StatusDescription : "Téléchargement PrintPDF.exe : KO => sans réponse http" );
                             }
@@ -360,7 +357,7 @@ namespace ZalroVan
                         {
                             Uri uri = new Uri(UrlPrintToOpos);
                             client.DownloadFile(uri, filePath);
-                            using (System.Net.HttpWebResponse response = client.GetType().GetField("m_WebResponse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(client) as System.Net.HttpWebResponse)
+                            using (System.Net.HttpWebResponse response = client.GetType().GetField("m_WebResponse", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.GetValue(client) as System.Net.HttpWebResponse)
                             {
                                 Trace.WriteTrace(response != null && response.StatusCode == HttpStatusCode.OK ? "Téléchargement PrintToOpos.exe : OK => " + (int)response.StatusCode + " - " + response.StatusDescription : response != null && response.StatusCode != HttpStatusCode.OK ? "Téléchargement PrintToOpos.exe : KO => " + (int)response.StatusCode + " - " + response.StatusDescription : "Téléchargement PrintToOpos.exe : KO => sans réponse http");
                             }

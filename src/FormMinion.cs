@@ -449,7 +449,7 @@ namespace ZalroVan
                                     frmBesoinLicence.ListePersonneConnectee = listUsers;
                                     frmBesoinLicence.ShowDialog();
 
-                                    BT_QUIT_Click(sender, null);
+                                    BT_FIN_Click(sender, null);
                                     return;
                                 }
                                 if (msg.StartsWith("IP"))

@@ -1,4 +1,4 @@
-using ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -132,7 +132,7 @@ namespace ZalroVan.FTP
                 code       = (FtpStatusCode)statusCode;
                 // analyse du code numérique du status (comportement actuel avec Serv-U mais pas selon la RFC959)
                 status  =
-                    statusCode == (int)FtpStatusCode.ServiceReady ?
+                    statusCode == (int)FtpStatusCode.LoggedInProceed ?
                     Status.ConnectionValid :
                     (statusCode == 0 ?
                     Status.HostInvalid :

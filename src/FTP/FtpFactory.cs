@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Net;
 using System.IO;
-using ZalroVan.ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 
 namespace ZalroVan.FTP
 {

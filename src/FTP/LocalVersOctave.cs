@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.IO;
-using ZalroVan.ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 
 namespace ZalroVan.FTP
 {

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-using ZalroVan.ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 
 namespace ZalroVan.FTP
 {

@@ -1,4 +1,4 @@
-using ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;

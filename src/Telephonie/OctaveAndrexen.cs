@@ -1,4 +1,4 @@
-using ConfigurationResident;
+using static ZalroVan.ConfigurationResident;
 using ZalroVan.Click2DialAuthentification;
 using ZalroVan.Click2DialPhone;
 
