@@ -301,7 +301,7 @@ namespace ZalroVan
             {
                 try
                 {
-                    if (FormMinion.Get().ThreadPingPong == null)
+                    if (FormMinion.Get().ThreadPingPong == null || !FormMinion.Get().ThreadPingPong.IsAlive)
                     {
                         FormMinion.Get().ThreadPingPong = new Thread(PingPong);
                         if (!FormMinion.Get().ThreadPingPong.IsAlive)

@@ -40,6 +40,16 @@ namespace ZalroVan
         public FormDebug()
         {
             InitializeComponent();
+
+            // Onglet configuration : les paramètres du résident, sans les mots de passe
+            foreach (var propriete in typeof(ConfigurationResident).GetProperties())
+            {
+                if ((propriete.PropertyType == typeof(string)) && (propriete.Name.EndsWith("MotDePasse") || propriete.Name == "MultiComptes"))
+                {
+                    continue;
+                }
+                dataGridView1.Rows.Add(propriete.Name, Convert.ToString(propriete.GetValue(ConfigurationResident.ConfigResident)));
+            }
         }
 
         #endregion

@@ -130,6 +130,7 @@ namespace ZalroVan
                 // WebClient keeps the reply only in a private field, so this read depends on that
                 // internal name and returns null if it changes.
                 FieldInfo field = typeof(WebClient).GetField("m_WebResponse", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (field == null) return HttpStatusCode.OK; // champ absent (Mono) : DownloadFile a abouti sans lever d'exception
                 HttpWebResponse webRep = field.GetValue(webclient) as HttpWebResponse;
                 if (webRep != null) return webRep.StatusCode;                
             }

@@ -161,7 +161,7 @@ namespace ZalroVan.FTP
                 content = reader.ReadToEnd();
             }
 
-            return content.Split(new[] { Environment.NewLine }, StringSplitOptions.RemoveEmptyEntries);
+            return content.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries); // le protocole FTP sépare les lignes par CRLF
         }
 
         public static FtpStatusCode MakeDirectory(Flux flux, Uri remoteUri)

@@ -96,7 +96,7 @@ namespace ZalroVan.FTP
             bool err = false;
             bool _Telecharge = false;
             bool _Supprime = false;
-            string _NomFichierLocal = vInfoTelechargement.NomFichierDistant;
+            string _NomFichierLocal = FTP.DonneNomFichierUnique(vInfoTelechargement.NomFichierDistant, new string[] { Commun.csDossierOctaveVersLocal, Commun.csDossierOctaveVersLocalEnCours }); // le nom que DownloadFile donnera au fichier
 
             Uri _UriNomFichier = new Uri(string.Format("ftp://{0}/OctaveVersLocal/{1}", Commun.wwFTPHote, vInfoTelechargement.NomFichierDistant));
 
@@ -154,47 +154,47 @@ namespace ZalroVan.FTP
                     {
                         string sNomFichier = FTP.DonneNomFichierUnique(mResultatTelechargement.NomFichierLocal, new string[] { Commun.csDossierOctaveVersLocalEnCoursPof });
                         File.Move(
-                                  string.Format(@"{0}\{1}", Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
-                                  string.Format(@"{0}\.{1}", Commun.csDossierOctaveVersLocalEnCoursPof, sNomFichier)
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCoursPof, "." + sNomFichier)
                                  );
                         File.Move(
-                                  string.Format(@"{0}\.{1}", Commun.csDossierOctaveVersLocalEnCoursPof, sNomFichier),
-                                  string.Format(@"{0}\{1}", Commun.csDossierOctaveVersLocalEnCoursPof, sNomFichier)
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCoursPof, "." + sNomFichier),
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCoursPof, sNomFichier)
                                  );
                     }
                     else if (mResultatTelechargement.NomFichierLocal.ToLower().EndsWith(".tof".ToLower()))
                     {
                         string sNomFichier = FTP.DonneNomFichierUnique(mResultatTelechargement.NomFichierLocal, new string[] { Commun.csDossierOctaveVersLocalEnCoursTof });
                         File.Move(
-                                  string.Format(@"{0}\{1}", Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
-                                  string.Format(@"{0}\.{1}", Commun.csDossierOctaveVersLocalEnCoursTof, sNomFichier)
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCoursTof, "." + sNomFichier)
                                  );
                         File.Move(
-                                  string.Format(@"{0}\.{1}", Commun.csDossierOctaveVersLocalEnCoursTof, sNomFichier),
-                                  string.Format(@"{0}\{1}", Commun.csDossierOctaveVersLocalEnCoursTof, sNomFichier)
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCoursTof, "." + sNomFichier),
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCoursTof, sNomFichier)
                                  );
                     }
                     else if (mResultatTelechargement.NomFichierLocal.ToLower().StartsWith("EXPEDITOR".ToLower()))
                     {
                         string sNomFichier = FTP.DonneNomFichierUnique(mResultatTelechargement.NomFichierLocal, new string[] { Commun.csDossierExpeditor });
                         File.Move(
-                                  string.Format(@"{0}\{1}", Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
-                                  string.Format(@"{0}\.{1}", Commun.csDossierExpeditor, sNomFichier)
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
+                                  Path.Combine(Commun.csDossierExpeditor, "." + sNomFichier)
                                  );
                         File.Move(
-                                  string.Format(@"{0}\.{1}", Commun.csDossierExpeditor, sNomFichier),
-                                  string.Format(@"{0}\{1}", Commun.csDossierExpeditor, sNomFichier)
+                                  Path.Combine(Commun.csDossierExpeditor, "." + sNomFichier),
+                                  Path.Combine(Commun.csDossierExpeditor, sNomFichier)
                                  );
                     }
                     else
                     {
                         File.Move(
-                                  string.Format(@"{0}\{1}", Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
-                                  string.Format(@"{0}\.{1}", Commun.csDossierOctaveVersLocal, mResultatTelechargement.NomFichierLocal)
+                                  Path.Combine(Commun.csDossierOctaveVersLocalEnCours, mResultatTelechargement.NomFichierLocal),
+                                  Path.Combine(Commun.csDossierOctaveVersLocal, "." + mResultatTelechargement.NomFichierLocal)
                                  );
                         File.Move(
-                                  string.Format(@"{0}\.{1}", Commun.csDossierOctaveVersLocal, mResultatTelechargement.NomFichierLocal),
-                                  string.Format(@"{0}\{1}", Commun.csDossierOctaveVersLocal, mResultatTelechargement.NomFichierLocal)
+                                  Path.Combine(Commun.csDossierOctaveVersLocal, "." + mResultatTelechargement.NomFichierLocal),
+                                  Path.Combine(Commun.csDossierOctaveVersLocal, mResultatTelechargement.NomFichierLocal)
                                  );
                     }
                 }

@@ -25,21 +25,21 @@ namespace ZalroVan.Telephonie
         {
             get
             {
-                return string.Format("{0}\\{1}", Commun.csCheminOctave, O3CX);
+                return Path.Combine(Commun.csCheminOctave, O3CX);
             }
         }
         public static string CheminOctave3CXExe
         {
             get
             {
-                return string.Format("{0}\\{1}\\{1}.exe", Commun.csCheminOctave, O3CX);
+                return Path.Combine(Commun.csCheminOctave, O3CX, O3CX + ".exe");
             }
         }
         public static string CheminOctave3CXDll
         {
             get
             {
-                return string.Format("{0}\\{1}\\{2}.dll", Commun.csCheminOctave, O3CX, CRMIntegration);
+                return Path.Combine(Commun.csCheminOctave, O3CX, CRMIntegration + ".dll");
             }
         }
 
