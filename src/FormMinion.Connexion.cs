@@ -16,22 +16,6 @@ namespace ZalroVan
         #region Paramètres avancés
 
         /// <summary>
-        /// Décalage vertical des paramètres avancés : affichés, ils passent sous les boutons de connexion
-        /// (les champs login et mot de passe occupent leur place d'origine).
-        /// </summary>
-        private const int DecalageParametresAvances = 156;
-
-        /// <summary>
-        /// Hauteur ajoutée à l'écran quand les paramètres avancés sont affichés (4 lignes de saisie).
-        /// </summary>
-        private const int HauteurParametresAvances = 104;
-
-        /// <summary>
-        /// Décalage horizontal de "Réinitialiser ma session", placé à côté de "Forcer les serveurs TSE".
-        /// </summary>
-        private const int DecalageReinitSession = 215;
-
-        /// <summary>
         /// Affiche ou masque les serveurs, le domaine, "Forcer les serveurs TSE" et "Réinitialiser ma session".
         /// PIC_PARAM_AVANCE.Tag vaut "Down" quand ils sont masqués, "Up" quand ils sont affichés.
         /// </summary>
@@ -45,19 +29,26 @@ namespace ZalroVan
             }
 
             int nSens = bAffiche ? 1 : -1;
+            // le login et le mot de passe occupent la place des serveurs (voir le constructeur) :
+            // les paramètres avancés passent sous les boutons de connexion, une ligne sous l'autre
+            int nInterligne = ZE_PASSWORD_SAAS.Top - ZE_LOGIN_SAAS.Top;
+            int nDecalage = BT_CONNECT.Bottom + (ZE_PASSWORD_SAAS.Top - ZE_LOGIN_SAAS.Bottom) - ZE_LOGIN_SAAS.Top;
+            int nHauteur = 4 * nInterligne;
+            // "Réinitialiser ma session" à côté de "Forcer les serveurs TSE", sous "Lancer une session plein écran"
+            int nDecalageReinit = BT_PLEIN_ECRAN.Left - CHK_FORCE_TSE.Left;
 
             foreach (Control oControle in new Control[] { LBL_SERVEUR_SAAS, ZE_SERVEUR_SAAS, LBL_SERVEUR_SECOURS, ZE_SERVEUR_SECOURS, LBL_DOMAINE_SAAS, ZE_DOMAINE_SAAS, CHK_FORCE_TSE, LBL_CHK_REINIT_SESSION, CHK_KILL_SESSION })
             {
-                oControle.Top += nSens * DecalageParametresAvances;
+                oControle.Top += nSens * nDecalage;
                 oControle.Visible = bAffiche;
             }
-            LBL_CHK_REINIT_SESSION.Left += nSens * DecalageReinitSession;
-            CHK_KILL_SESSION.Left += nSens * DecalageReinitSession;
+            LBL_CHK_REINIT_SESSION.Left += nSens * nDecalageReinit;
+            CHK_KILL_SESSION.Left += nSens * nDecalageReinit;
 
             // l'écran grandit vers le haut : il reste calé en bas de l'écran
-            PNL_CONNEXION.Height += nSens * HauteurParametresAvances;
-            Height += nSens * HauteurParametresAvances;
-            Top -= nSens * HauteurParametresAvances;
+            PNL_CONNEXION.Height += nSens * nHauteur;
+            Height += nSens * nHauteur;
+            Top -= nSens * nHauteur;
 
             PIC_PARAM_AVANCE.Tag = bAffiche ? "Up" : "Down";
             PIC_PARAM_AVANCE.Image = bAffiche ? Properties.Resources.up : Properties.Resources.down;

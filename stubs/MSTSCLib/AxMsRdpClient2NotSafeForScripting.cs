@@ -7,7 +7,7 @@
 // et un échec n'est signalé que par l'événement OnDisconnected (260 : nom d'hôte introuvable,
 // 516 : connexion refusée ou sans réponse en 5 s), levé sur le fil d'interface après le retour de
 // Connect(). Quand la connexion aboutit, OnConnected est levé (puis OnEnterFullScreenMode si
-// FullScreen est vrai). Disconnect() et Dispose() ferment la connexion sans lever d'événement.
+// FullScreen est vrai). Les événements vont au fil qui a appelé Connect() : celui de l'interface. Disconnect() et Dispose() ferment la connexion sans lever d'événement.
 // Connexion fermée par le pair : OnDisconnected(3, déconnexion par le serveur) ; coupée
 // (erreur de lecture, RST) : OnDisconnected(2308, socket fermé).
 //

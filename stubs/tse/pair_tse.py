@@ -103,13 +103,17 @@ def suit_fichier(chemin):
     position = os.path.getsize(chemin)
     reste = b''
     while True:
-        taille = os.path.getsize(chemin) if os.path.exists(chemin) else 0
-        if taille < position:
-            position, reste = 0, b''
-        if taille > position:
+        try:
+            taille = os.path.getsize(chemin)
+            if taille < position:
+                position, reste = 0, b''
             with open(chemin, 'rb') as fichier:
                 fichier.seek(position)
                 donnees = fichier.read()
+        except OSError:
+            # Fichier supprimé : il reprend au début quand il réapparaît.
+            position, reste, donnees = 0, b'', b''
+        if donnees:
             position += len(donnees)
             lignes = (reste + donnees).split(b'\n')
             reste = lignes.pop()

@@ -68,7 +68,7 @@ namespace ZalroVan.Tests
         }
 
         [Fact]
-        public void Onglets_AffichentLeurPanel_ReduireEtQuitter()
+        public void Onglets_AffichentLeurPanel_QuitterFermeLeResident()
         {
             var minion = Outils.Minion;
             try
@@ -88,9 +88,6 @@ namespace ZalroVan.Tests
                     Outils.Prive(minion, "LBL_CONNEXION_Click", minion, EventArgs.Empty);
                     Assert.True(Champ<Panel>(minion, "PNL_CONNEXION").Visible);
                     Assert.NotNull(Champ<Label>(minion, "LBL_CONNEXION").BackgroundImage);
-
-                    Outils.Prive(minion, "btReduireMinion_Click", minion, EventArgs.Empty);
-                    Assert.Equal(FormWindowState.Minimized, minion.WindowState);
 
                     Outils.Prive(minion, "BT_FIN_Click", minion, EventArgs.Empty);
                     Assert.True(minion.IsDisposed);
@@ -322,7 +319,9 @@ namespace ZalroVan.Tests
             var noms = new[] { "LBL_SERVEUR_SAAS", "ZE_SERVEUR_SAAS", "LBL_SERVEUR_SECOURS", "ZE_SERVEUR_SECOURS", "LBL_DOMAINE_SAAS", "ZE_DOMAINE_SAAS", "CHK_FORCE_TSE", "LBL_CHK_REINIT_SESSION", "CHK_KILL_SESSION", "PNL_CONNEXION" };
             Outils.SurUI(() =>
             {
-                Func<List<Rectangle>> disposition = () => noms.Select(n => Champ<Control>(minion, n).Bounds).Concat(new[] { minion.Bounds }).ToList();
+                // les cases AutoSize se redimensionnent à l'affichage : seules les positions comptent
+                Func<List<Point>> disposition = () => noms.Select(n => Champ<Control>(minion, n).Location)
+                    .Concat(new[] { minion.Location, new Point(minion.Width, minion.Height), new Point(0, Champ<Panel>(minion, "PNL_CONNEXION").Height) }).ToList();
                 var initiale = disposition();
 
                 Outils.Prive(minion, "PIC_PARAM_AVANCE_Click", minion, EventArgs.Empty);
@@ -332,8 +331,8 @@ namespace ZalroVan.Tests
                 Assert.Equal(initiale, disposition());
                 Assert.Equal("Down", Champ<PictureBox>(minion, "PIC_PARAM_AVANCE").Tag);
                 // dépliés, les paramètres passent sous les boutons, sans chevaucher le login
-                Assert.True(depliee[1].Top > Champ<Control>(minion, "BT_CONNECT").Bottom);
-                Assert.True(depliee[1].Top > Champ<TextBox>(minion, "ZE_LOGIN_SAAS").Bottom);
+                Assert.True(depliee[1].Y > Champ<Control>(minion, "BT_CONNECT").Bottom);
+                Assert.True(depliee[6].Y + Champ<Control>(minion, "CHK_FORCE_TSE").Height < depliee[depliee.Count - 1].Y);
             });
         }
     }

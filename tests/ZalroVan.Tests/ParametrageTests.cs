@@ -259,5 +259,32 @@ namespace ZalroVan.Tests
                 Outils.Prive(minion, "ActiveOnglet", FormMinion.Onglet.Connexion);
             }
         }
+
+        [Fact]
+        public void Complements_OuvrentLesInstallationsClickOnce()
+        {
+            var minion = Outils.Minion;
+            string journal = Path.Combine(Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs", "ouvertures.log");
+            long debut = File.Exists(journal) ? new FileInfo(journal).Length : 0;
+
+            Outils.Prive(minion, "btBIRubanExcel_Click", null, null);
+            Outils.Prive(minion, "btSuiviTempsOctave_Click", null, null);
+
+            // le navigateur (xdg-open du stand-in) tourne à part : on attend ce qu'il a noté
+            Func<string> ouvertures = () =>
+            {
+                if (!File.Exists(journal)) return string.Empty;
+                using (var flux = new FileStream(journal, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+                {
+                    flux.Seek(debut, SeekOrigin.Begin);
+                    return new StreamReader(flux).ReadToEnd();
+                }
+            };
+            var chrono = Stopwatch.StartNew();
+            while (!(ouvertures().Contains(FormMinion.UrlBiRubanExcel) && ouvertures().Contains(FormMinion.UrlGestionTemps)) && chrono.Elapsed < TimeSpan.FromSeconds(10)) Thread.Sleep(200);
+
+            Assert.Contains("url\t" + FormMinion.UrlBiRubanExcel, ouvertures());
+            Assert.Contains("url\t" + FormMinion.UrlGestionTemps, ouvertures());
+        }
     }
 }

@@ -1,0 +1,292 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+using ZalroVan.FTP;
+using ZalroVan.WSE.Resident.Resident04;
+using static ZalroVan.ConfigurationResident;
+
+namespace ZalroVan.Tests
+{
+    /// <summary>
+    /// Travaux de fond après la connexion (derrière le contrôle d'accès) : transferts FTP, notification,
+    /// impression, test continu, panneau d'échange, mises à jour et suivi du poste, contre les stand-ins
+    /// démarrés par stubs/start.sh (serveur FTP, PrintPDF, explorer, SaaS).
+    /// </summary>
+    public class EchangeTests
+    {
+        /// <summary>
+        /// Connexion FTP établie comme BT_CONNECT_Click, puis les threads lancés comme il les lance.
+        /// </summary>
+        private static FormMinion Connecte()
+        {
+            var minion = Outils.Minion;
+            Outils.SurUI(() =>
+            {
+                if (FTP.FTP.FtpStatus != Status.ConnectionValid) FTP.FTP.Client = ConfigResident.NomSociete;
+                Commun.wwFTPHote = FTP.FTP.AccessibiliteFtp(true);
+            });
+            Assert.Equal(Status.ConnectionValid, FTP.FTP.FtpStatus);
+            Outils.Prive(minion, "TimerVerifThreads_Elapsed", null, null);
+            return minion;
+        }
+
+        private static bool Attend(Func<bool> condition, int secondes = 30)
+        {
+            for (var fin = DateTime.Now.AddSeconds(secondes); DateTime.Now < fin; Thread.Sleep(200))
+            {
+                if (condition()) return true;
+            }
+            return condition();
+        }
+
+        /// <summary>Fait tourner les messages du fil d'interface jusqu'à la condition ou au délai.</summary>
+        private static void Pompe(Func<bool> condition, int secondes)
+        {
+            for (var fin = DateTime.Now.AddSeconds(secondes); DateTime.Now < fin && !condition(); Thread.Sleep(50))
+            {
+                Application.DoEvents();
+            }
+        }
+
+        private static string Nom(string prefixe, string extension)
+        {
+            return prefixe + "_" + Guid.NewGuid().ToString("N").Substring(0, 12) + extension;
+        }
+
+        /// <summary>Racine du serveur FTP du stand-in (ZALROVAN_FTP_ROOT, sinon celle de stubs/start.sh).</summary>
+        private static string RacineFtp
+        {
+            get { return Environment.GetEnvironmentVariable("ZALROVAN_FTP_ROOT") ?? Path.Combine(Logs, "ftp"); }
+        }
+
+        /// <summary>Dossier des journaux des stand-ins (ZALROVAN_STUBS_LOGS, sinon /tmp/zalrovan-stubs).</summary>
+        private static string Logs
+        {
+            get { return Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs"; }
+        }
+
+        private static string Journal(string nom)
+        {
+            string chemin = Path.Combine(Logs, nom);
+            return File.Exists(chemin) ? File.ReadAllText(chemin) : string.Empty;
+        }
+
+        /// <summary>Journal du stand-in SaaS (ZALROVAN_SAAS_LOG, sinon saas.log des journaux des stand-ins).</summary>
+        private static string JournalSaas()
+        {
+            string chemin = Environment.GetEnvironmentVariable("ZALROVAN_SAAS_LOG") ?? Path.Combine(Logs, "saas.log");
+            return File.Exists(chemin) ? File.ReadAllText(chemin) : string.Empty;
+        }
+
+        [Fact]
+        public void LocalVersOctave_EnvoieLeFichierAuFtpEtLeRangeDansHistorique()
+        {
+            string nom = Nom("envoi", ".txt");
+            File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, nom), "envoi");
+
+            Connecte();
+
+            Assert.True(Attend(() => File.Exists(Path.Combine(RacineFtp, "LocalVersOctave", nom))), "absent du serveur FTP");
+            Assert.True(Attend(() => Directory.GetFiles(Commun.csDossierLocalVersOctaveHistorique, Path.GetFileNameWithoutExtension(nom) + "*").Length == 1), "absent de Historique");
+            Assert.False(File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)));
+        }
+
+        [Fact]
+        public void UploadFichiers_AfficheLaListeDansTbTrace()
+        {
+            var minion = Connecte();
+            string nom = Nom("liste", ".txt");
+            File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, nom), "liste");
+
+            Assert.True(Attend(() => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text).Contains(nom + " (Terminé)")));
+        }
+
+        [Fact]
+        public void OctaveVersLocal_RecoitLeFichierDuServeurAvecSaNotification()
+        {
+            Connecte();
+            string nom = Nom("recu", ".txt");
+            string local = Path.Combine(Commun.csDossierOctaveVersLocal, nom);
+            List<string> textes;
+
+            Outils.AvecDialogues(() =>
+            {
+                // un tour du timer (5 s) : les fichiers déjà arrivés sont connus et notifiés
+                Pompe(() => false, 6);
+                File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocal", nom), "recu");
+                Pompe(() => File.Exists(local), 40);
+                // la notification suit au plus au tour suivant du timer
+                Pompe(() => false, 8);
+            }, out textes);
+
+            Assert.Equal("recu", File.ReadAllText(local));
+            Assert.False(File.Exists(Path.Combine(RacineFtp, "OctaveVersLocal", nom)));
+            Assert.Contains("Un nouveau fichier a été récupéré.", textes);
+            Assert.Contains("Ouvrir le fichier", textes);
+        }
+
+        [Fact]
+        public void Impression_LancePrintPDF()
+        {
+            int avant = Journal("PrintPDF.log").Length;
+
+            Connecte();
+
+            Assert.True(Attend(() => Journal("PrintPDF.log").Length > avant), "PrintPDF n'a pas été lancé");
+        }
+
+        [Fact]
+        public void TestConnexionContinu_EnvoieSesStatistiquesQuandIlEstDemande()
+        {
+            var minion = Outils.Minion;
+            int avant = JournalSaas().Length;
+            try
+            {
+                Commun.wwIsActiveTraceContinue = true;
+                Outils.Prive(minion, "LanceTestConnexionContinu");
+
+                Assert.True(Attend(() => JournalSaas().Substring(avant).Contains("CONT_https://wse.vendor.example"), 60), "statistique continue absente");
+            }
+            finally
+            {
+                Commun.wwIsActiveTraceContinue = false;
+            }
+        }
+
+        [Fact]
+        public void DepotSurTbTrace_CopieLeFichierDansLocalVersOctave()
+        {
+            var minion = Outils.Minion;
+            string source = Path.Combine(Path.GetTempPath(), Nom("depot", ".txt"));
+            File.WriteAllText(source, "depot");
+            string nom = Path.GetFileName(source);
+            var donnees = new DataObject(DataFormats.FileDrop, new[] { source });
+
+            Outils.Prive(minion, "tb_Trace_DragDrop", null, new DragEventArgs(donnees, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
+
+            // le fichier est ensuite envoyé par LocalVersOctave s'il tourne
+            Assert.True(File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)) || Directory.GetFiles(Commun.csDossierLocalVersOctaveHistorique, Path.GetFileNameWithoutExtension(nom) + "*").Length == 1);
+            Assert.True(File.Exists(source));
+        }
+
+        [Fact]
+        public void OuvrirRepertoireOctave_OuvreLeDossierDansLExplorateur()
+        {
+            int avant = Journal("ouvertures.log").Length;
+
+            Outils.Prive(Outils.Minion, "BT_OUVRE_REPERTOIRE_OCTAVE_Click", null, EventArgs.Empty);
+
+            Assert.True(Attend(() => Journal("ouvertures.log").Substring(avant).Contains("explorer\tdossier\t" + Commun.csCheminOctave), 10));
+        }
+
+        [Fact]
+        public void CheckNotifyFromWse_AfficheLesNotificationsDuCompte()
+        {
+            var titres = Outils.SurUI(() =>
+            {
+                UpdateApp.CheckNotifyFromWse();
+                return Application.OpenForms.OfType<frmNotification>().Select(f => f.LinkText + "|" + f.LabelText).ToList();
+            });
+
+            Assert.Contains(titres, t => t.StartsWith("Maintenance programmée|Les serveurs Octave seront en maintenance"));
+            Assert.Contains(titres, t => t.StartsWith("Nouveau module|") && t.EndsWith("(24/02/2025 08:00)"));
+        }
+
+        [Fact]
+        public void Update_VersionObligatoirePlusRecente_TelechargeEtLanceLeSetup()
+        {
+            string setup = Path.Combine(Path.GetTempPath(), "ZalroVanSetup.exe");
+            if (File.Exists(setup)) File.Delete(setup);
+            int avant = Journal("ZalroVanSetup.log").Length;
+
+            UpdateApp.Update(false);
+
+            Assert.True(File.Exists(setup), "setup non téléchargé");
+            Assert.True(Attend(() => Journal("ZalroVanSetup.log").Length > avant, 10), "setup non lancé");
+        }
+
+        [Fact]
+        public void TraceInformationsPosteUtilisateur_EnvoieLePosteAuJournalDUtilisation()
+        {
+            int avant = JournalSaas().Length;
+
+            Outils.Prive(Outils.Minion, "TraceInformationsPosteUtilisateur");
+
+            string journal = JournalSaas().Substring(avant);
+            Assert.Contains("\"LogJournalUtilisation\"", journal);
+            Assert.Contains("INFORMATIONS_POSTE", journal);
+            Assert.Contains("Poste : " + Environment.MachineName, journal);
+        }
+
+        // ----- Règles -----
+
+        [Fact]
+        public void FichiersRecus_TriesSelonLeurType()
+        {
+            Connecte();
+            var attendus = new Dictionary<string, string>
+            {
+                { Nom("ticket", ".pof"), Commun.csDossierOctaveVersLocalEnCoursPof },
+                { Nom("gros", ".TOF"), Commun.csDossierOctaveVersLocalEnCoursTof },
+                { Nom("EXPEDITOR", ".txt"), Commun.csDossierExpeditor },
+            };
+
+            foreach (var fichier in attendus.Keys) File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocal", fichier), "tri");
+
+            Assert.True(Attend(() => attendus.All(a => File.Exists(Path.Combine(a.Value, a.Key)))), "fichiers mal triés");
+            Assert.DoesNotContain(attendus.Keys, f => File.Exists(Path.Combine(Commun.csDossierOctaveVersLocal, f)));
+        }
+
+        [Fact]
+        public void FichierRecuDejaPresent_PrendUnNomUnique()
+        {
+            Connecte();
+            string nom = Nom("doublon", ".txt");
+            File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom), "ancien");
+
+            File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocal", nom), "nouveau");
+
+            string renomme = Path.Combine(Commun.csDossierOctaveVersLocal, Path.GetFileNameWithoutExtension(nom) + "_1.txt");
+            Assert.True(Attend(() => File.Exists(renomme)), "fichier reçu absent");
+            Assert.Equal("nouveau", File.ReadAllText(renomme));
+            Assert.Equal("ancien", File.ReadAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom)));
+            File.Delete(renomme);
+            File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom));
+        }
+
+        [Fact]
+        public void DonneNomFichierUniqueOctaveVersLocal_SuffixeSuivantEtListeDeNotification()
+        {
+            string nom = Nom("unique", "");
+            File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom + ".txt"), "a");
+            File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom + "_1.txt"), "b");
+            var notification = new ArrayList { "autre.txt", nom + ".txt" };
+
+            string unique = Commun.DonneNomFichierUniqueOctaveVersLocal(nom + ".txt", notification, ConfigResident.Identifiant);
+
+            Assert.Equal(nom + "_2.txt", unique);
+            Assert.Equal(new ArrayList { "autre.txt", nom + "_2.txt" }, notification);
+            File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom + ".txt"));
+            File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom + "_1.txt"));
+        }
+
+        [Theory]
+        [InlineData("10.0.0.0", false, true, "ZalroVanSetup.exe", true)]
+        [InlineData("4.1.0.0", true, false, "ZalroVanSetup.exe", true)]
+        [InlineData("4.1.0.0", false, false, "ZalroVanSetup.exe", false)]
+        [InlineData("4.1.0.0", true, true, "", false)]
+        [InlineData("4.0.0.0", true, true, "ZalroVanSetup.exe", false)]
+        [InlineData("3.99.0.0", true, true, "ZalroVanSetup.exe", false)]
+        public void Update_AInstaller_SiPlusRecenteEtForceeOuObligatoire(string branche, bool forcer, bool obligatoire, string fichier, bool attendu)
+        {
+            var version = new VersionResident(new VersionResident04 { Branche = branche, Obligatoire = obligatoire, InfoDeploiement = fichier, TypeDeploiement = "Standalone" });
+
+            Assert.Equal(attendu, (bool)Outils.Prive(typeof(UpdateApp), "EstAInstaller", version, forcer));
+        }
+    }
+}
