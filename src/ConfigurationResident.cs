@@ -125,6 +125,7 @@ namespace ZalroVan
                 _couleurs = 3;
                 _pleinEcran = GetSettingBool("PleinEcran", ref rAppSettingsSection);
                 _smartSizing = GetSettingBool("SmartSizing", ref rAppSettingsSection);
+                _passiveTransfer = GetSettingBool("PassiveTransfer", ref rAppSettingsSection);
                 _alwaysOnTop = GetSettingBool("AlwaysOnTop", ref rAppSettingsSection);
 
                 _isInitialise = true;

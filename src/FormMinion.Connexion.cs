@@ -236,6 +236,12 @@ namespace ZalroVan
                 AccessibiliteWSE();
                 FTP.FTP.AccessibiliteFtp(false);
             }
+            else if (tabParametrage.SelectedTab == tabMaintenance && PNL_CACHE_MAINTENANCE.Visible)
+            {
+                // Le cache de maintenance se lève par le mot de passe de l'utilisateur
+                ZE_PASSWORD_MAINTENANCE.Visible = true;
+                ZE_PASSWORD_MAINTENANCE.Focus();
+            }
         }
 
         #endregion Onglets

@@ -86,7 +86,8 @@ namespace ZalroVan
             
             proc.StartInfo.FileName = cmd;
             if (arg != null) proc.StartInfo.Arguments = arg;
-            
+            // Sous Mono (Unix), le shell n'ouvre pas un document : xdg-open l'ouvre, comme le shell Windows.
+            if (Environment.OSVersion.Platform == PlatformID.Unix && File.Exists(cmd) && !cmd.EndsWith(".exe", StringComparison.OrdinalIgnoreCase)) proc.StartInfo = new ProcessStartInfo("xdg-open", "\"" + cmd + "\"");
 
             proc.Start();
             return proc;
@@ -95,6 +96,8 @@ namespace ZalroVan
         public static Process MakeCallUrl(string url, string arg=null)
         {
 
+            // Sous Mono (Unix), le shell n'ouvre pas une url : xdg-open l'ouvre, comme le shell Windows.
+            if (Environment.OSVersion.Platform == PlatformID.Unix) return Process.Start("xdg-open", "\"" + url + "\"" + (arg != null ? " " + arg : string.Empty));
             if (arg != null) return Process.Start(url, arg);
             return Process.Start(url);
         }

@@ -24,7 +24,7 @@ STUBS="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 DOSSIER="${ZALROVAN_STUBS_LOGS:-/tmp/zalrovan-stubs}"
 OCTAVE=/Octave
 TELECHARGEMENTS="$STUBS/telechargements/downloads.example/support/downloads"
-HOTES="wse.vendor.example auth01.saas04.example auth02.saas04.example auth03.saas04.example auth04.saas04.example ftpresident.hosting04.example downloads.example clickonce.example ws.andrexen.com"
+HOTES="wse.vendor.example auth01-04.saas04.example auth01.saas04.example auth02.saas04.example auth03.saas04.example auth04.saas04.example ftpresident.hosting04.example downloads.example clickonce.example ws.andrexen.com"
 PORT_TSE=3389
 PORT_TPE=/dev/ttyTPE
 ECHEC=0
@@ -115,6 +115,9 @@ installe()
     mkdir -p "$(dirname "$2")"
     cmp -s "$1" "$2" || install -m "${3:-755}" "$1" "$2"
 }
+# Le programme d'installation d'une nouvelle version, servi au téléchargement (UpdateApp).
+[ "$TELECHARGEMENTS/ZalroVanSetup.exe" -nt "$STUBS/programmes/ZalroVanSetup.cs" ] \
+    || mcs -out:"$TELECHARGEMENTS/ZalroVanSetup.exe" "$STUBS/programmes/ZalroVanSetup.cs" >> "$DOSSIER/mcs.out" 2>&1 || ECHEC=1
 mkdir -p "$OCTAVE"
 [ -f "$OCTAVE/ZalroVan.config" ] || { [ -f "$STUBS/saas/ZalroVan.config" ] && cp "$STUBS/saas/ZalroVan.config" "$OCTAVE/ZalroVan.config"; }
 installe "$TELECHARGEMENTS/PrintToOpos.exe" "$OCTAVE/PrintToOpos/PrintToOpos.exe"

@@ -68,9 +68,10 @@ namespace ZalroVan.Tests
         }
 
         [Fact]
-        public void Onglets_AffichentLeurPanel_QuitterFermeLeResident()
+        public void Onglets_AffichentLeurPanel_QuitterFermeLaSessionEtLeResident()
         {
             var minion = Outils.Minion;
+            var tse = OuvreSessionTse();
             try
             {
                 Outils.SurUI(() =>
@@ -90,12 +91,15 @@ namespace ZalroVan.Tests
                     Assert.NotNull(Champ<Label>(minion, "LBL_CONNEXION").BackgroundImage);
 
                     Outils.Prive(minion, "BT_FIN_Click", minion, EventArgs.Empty);
+                    Assert.False(tse.IsConnected);
                     Assert.True(minion.IsDisposed);
                 });
             }
             finally
             {
                 Commun.wwArretDuResidentEnCours = false;
+                Outils.SurUI(() => tse.Dispose());
+                OublieSessionTse();
             }
         }
 

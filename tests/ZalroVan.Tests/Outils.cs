@@ -107,7 +107,11 @@ namespace ZalroVan.Tests
                 {
                     var champ = typeof(FormMinion).GetField("singleton", BindingFlags.NonPublic | BindingFlags.Static);
                     var existante = (FormMinion)champ.GetValue(null);
-                    if (existante != null && existante.IsDisposed) champ.SetValue(null, null);
+                    if (existante != null && existante.IsDisposed)
+                    {
+                        champ.SetValue(null, null);
+                        Commun.wwArretDuResidentEnCours = false;
+                    }
                     var minion = FormMinion.Get();
                     if (!minion.Visible) minion.Show();
                     return minion;

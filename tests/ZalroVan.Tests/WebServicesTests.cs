@@ -109,16 +109,11 @@ namespace ZalroVan.Tests
         }
 
         /// <summary>
-        /// Journal du stand-in SaaS : ZALROVAN_SAAS_LOG, sinon stubs/saas/saas.log (son chemin par défaut).
+        /// Journal du stand-in SaaS : saas.log des journaux des stand-ins (stubs/start.sh).
         /// </summary>
         private static string JournalStandIn()
         {
-            string chemin = Environment.GetEnvironmentVariable("ZALROVAN_SAAS_LOG");
-            if (!string.IsNullOrEmpty(chemin)) return chemin;
-            var dossier = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (!File.Exists(Path.Combine(dossier.FullName, "stubs", "saas", "serveur.py")))
-                dossier = dossier.Parent;
-            return Path.Combine(dossier.FullName, "stubs", "saas", "saas.log");
+            return Path.Combine(Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs", "saas.log");
         }
     }
 }
