@@ -95,7 +95,18 @@ namespace ZalroVan
         //06122012 Ajout propriétés
         public static bool wwRemoteApp
         {
-            get;
+            get
+            {
+                // L'utilisateur a-t-il accès au remoteapp ? Un échec du service vaut non.
+                try
+                {
+                    return WseEchangeResident.IsOctaveRemoteApp(KeyPersonnelleTemporelle, ConfigResident.Identifiant);
+                }
+                catch
+                {
+                    return false;
+                }
+            }
         }
         /// <summary>
         /// Renvoie l'adresse MAC du poste d'exécution.

@@ -37,8 +37,8 @@ namespace ZalroVan
         /// <param name="client">Bureau distant qui reçoit la réponse du TPE sur le canal nommé</param>
         public TPE(string port, AxMsRdpClient2NotSafeForScripting client)
         {
-            // Liaison du protocole Concert : 9600 bauds, 7 bits de données, parité paire, 1 bit de stop.
-            mPort = new SerialPort(port, 9600, Parity.Even, 7, StopBits.One);
+            // Liaison série : 9600 bauds, 8 bits de données, sans parité, 1 bit de stop.
+            mPort = new SerialPort(port, 9600, Parity.None, 8, StopBits.One);
             mPort.ReadTimeout = 2000;
             mClient = client;
         }

@@ -456,6 +456,7 @@ namespace ZalroVan
 
         private void msRdpClient_OnConnected(object sender, EventArgs e)
         {
+            Commun.MasqueChargementOctave();
         }
 
         private void msRdpClient_OnRemoteProgramDisplayed(object sender, AxMSTSCLib.IMsTscAxEvents_OnRemoteProgramDisplayedEvent e)

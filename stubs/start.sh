@@ -107,6 +107,8 @@ fi
 if ! cmp -s "$CERT" /usr/local/share/ca-certificates/zalrovan-stubs.crt; then
     cp "$CERT" /usr/local/share/ca-certificates/zalrovan-stubs.crt
     update-ca-certificates > "$DOSSIER/tls/update-ca-certificates.out" 2>&1 || ECHEC=1
+    # Un certificat remplacé (même nom) peut être retiré par le crochet : une synchronisation de plus le remet.
+    cert-sync /etc/ssl/certs/ca-certificates.crt >> "$DOSSIER/tls/update-ca-certificates.out" 2>&1 || ECHEC=1
 fi
 
 # --- Dossier Octave : paramètres et programmes lancés par le résident -----------------------

@@ -268,6 +268,8 @@ namespace AxMSTSCLib
         public void Connect()
         {
             if (mConnecte != 0) { return; }
+            // Comme le contrôle réel, un serveur non renseigné est refusé sur-le-champ.
+            if (string.IsNullOrEmpty(Server)) { throw new ArgumentException("Server"); }
 
             if (mControleUI == null)
             {

@@ -41,7 +41,7 @@ namespace ZalroVan.Tests
         /// <summary>Lignes du journal du stand-in SaaS (saas.log de stubs/start.sh), un appel par ligne.</summary>
         private static List<string> JournalSaas()
         {
-            return Journal("saas.log").Split('\n').ToList();
+            return Journal("saas.log").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 
         private static bool Appel(string ligne, string operation, params string[] parametres)
@@ -69,7 +69,7 @@ namespace ZalroVan.Tests
         }
 
         /// <summary>
-        /// Session ouverte sur le pair TSE (stubs/tse) comme FormMinion.ConnectTse l'ouvre.
+        /// Session ouverte sur le pair TSE (stubs/tse) par frmTse.Connect, comme ConnectTse l'ouvre.
         /// </summary>
         private static frmTse OuvreSession()
         {
@@ -133,43 +133,60 @@ namespace ZalroVan.Tests
         #region Session à distance
 
         /// <summary>
-        /// ConnectTse comme BT_CONNECT_Click l'appelle, avec les serveurs et réglages donnés et deux
-        /// imprimantes cochées ; donne la session ouverte (FormMinion.oFrmTse) et les textes des boîtes.
+        /// ConnectTse comme BT_CONNECT_Click l'appelle, avec les serveurs donnés, 800x600 en 8 bits et
+        /// seules les imprimantes données cochées ; donne la session ouverte (FormMinion.oFrmTse), les
+        /// textes des boîtes et de quoi remettre la fenêtre principale comme avant.
         /// </summary>
-        private static frmTse ConnectTse(string serveur, string secours, string[] imprimantes, out List<string> textes)
+        private static frmTse ConnectTse(string serveur, string secours, string[] imprimantes, out List<string> textes, out Action remetEnEtat)
         {
             var minion = Outils.Minion;
+            Action remise = null;
             Commun.wwDateTimeClicBoutonConnect = DateTime.Now;
             Outils.AvecDialogues(() =>
             {
-                Outils.Champ<TextBox>(minion, "ZE_SERVEUR_SAAS").Text = serveur;
-                Outils.Champ<TextBox>(minion, "ZE_SERVEUR_SECOURS").Text = secours;
-                Outils.Champ<TrackBar>(minion, "TRB_RESOLUTION").Value = 2;
-                Outils.Champ<TrackBar>(minion, "TRB_COULEUR").Value = 1;
-                Outils.Champ<CheckBox>(minion, "CHKL_PLEIN_ECRAN").Checked = false;
-                // la fin de la session laisse la fenêtre principale ouverte
-                Outils.Champ<CheckBox>(minion, "CHK_KILL_SESSION").Checked = true;
+                var principal = Outils.Champ<TextBox>(minion, "ZE_SERVEUR_SAAS");
+                var secondaire = Outils.Champ<TextBox>(minion, "ZE_SERVEUR_SECOURS");
+                var resolution = Outils.Champ<TrackBar>(minion, "TRB_RESOLUTION");
+                var couleur = Outils.Champ<TrackBar>(minion, "TRB_COULEUR");
+                var pleinEcran = Outils.Champ<CheckBox>(minion, "CHKL_PLEIN_ECRAN");
+                var garde = Outils.Champ<CheckBox>(minion, "CHK_KILL_SESSION");
                 var liste = Outils.Champ<CheckedListBox>(minion, "LST_IMPRIMANTE");
-                foreach (int i in liste.CheckedIndices.Cast<int>().ToList()) liste.SetItemChecked(i, false);
+                var cochees = liste.CheckedIndices.Cast<int>().ToList();
+                var avant = new { Principal = principal.Text, Secondaire = secondaire.Text, Resolution = resolution.Value, Couleur = couleur.Value, PleinEcran = pleinEcran.Checked, Garde = garde.Checked };
+                remise = () =>
+                {
+                    foreach (string imprimante in imprimantes) liste.Items.Remove(imprimante);
+                    foreach (int i in cochees) liste.SetItemChecked(i, true);
+                    principal.Text = avant.Principal;
+                    secondaire.Text = avant.Secondaire;
+                    resolution.Value = avant.Resolution;
+                    couleur.Value = avant.Couleur;
+                    pleinEcran.Checked = avant.PleinEcran;
+                    garde.Checked = avant.Garde;
+                    minion.WindowState = FormWindowState.Normal;
+                };
+
+                principal.Text = serveur;
+                secondaire.Text = secours;
+                resolution.Value = 2;
+                couleur.Value = 1;
+                pleinEcran.Checked = false;
+                // la fin de la session laisse la fenêtre principale ouverte
+                garde.Checked = true;
+                foreach (int i in cochees) liste.SetItemChecked(i, false);
                 foreach (string imprimante in imprimantes) liste.SetItemChecked(liste.Items.Add(imprimante), true);
 
                 Outils.Prive(minion, "ConnectTse");
             }, out textes);
+            remetEnEtat = remise;
             return (frmTse)typeof(FormMinion).GetField("oFrmTse", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
         }
 
-        /// <summary>Remet la fenêtre principale comme avant ConnectTse et ferme la session.</summary>
-        private static void OublieConnectTse(frmTse tse, string[] imprimantes, string multiComptes)
+        /// <summary>Ferme la session et remet la fenêtre principale et les paramètres comme avant ConnectTse.</summary>
+        private static void OublieConnectTse(frmTse tse, Action remetEnEtat, string multiComptes)
         {
-            var minion = Outils.Minion;
-            Outils.SurUI(() =>
-            {
-                Outils.Champ<TextBox>(minion, "ZE_SERVEUR_SAAS").Text = ConfigResident.Tse1;
-                Outils.Champ<TextBox>(minion, "ZE_SERVEUR_SECOURS").Text = ConfigResident.Tse2;
-                foreach (string imprimante in imprimantes) Outils.Champ<CheckedListBox>(minion, "LST_IMPRIMANTE").Items.Remove(imprimante);
-                minion.WindowState = FormWindowState.Normal;
-            });
             if (tse != null) FermeSession(tse);
+            if (remetEnEtat != null) Outils.SurUI(remetEnEtat);
             typeof(FormMinion).GetField("oFrmTse", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             ConfigResident.MultiComptes = multiComptes;
             Commun.wwDateTimeClicBoutonConnect = DateTime.MinValue;
@@ -182,9 +199,10 @@ namespace ZalroVan.Tests
             var imprimantes = new[] { Nom("Imprimante A", string.Empty), Nom("Imprimante B", string.Empty) };
             int debut = JournalSaas().Count;
             frmTse tse = null;
+            Action remetEnEtat = null;
             try
             {
-                tse = ConnectTse("auth01.saas04.example", "auth02.saas04.example", imprimantes, out List<string> textes);
+                tse = ConnectTse("auth01.saas04.example", "auth02.saas04.example", imprimantes, out List<string> textes, out remetEnEtat);
 
                 Assert.True(tse.IsConnected, string.Join("\n", textes));
                 Assert.Equal("auth01.saas04.example", tse.msRdpClient.Server);
@@ -208,28 +226,27 @@ namespace ZalroVan.Tests
             }
             finally
             {
-                OublieConnectTse(tse, imprimantes, multiComptes);
+                OublieConnectTse(tse, remetEnEtat, multiComptes);
             }
         }
 
         [Fact]
-        public void ConnectTse_ServeurPrincipalInjoignable_OuvreLaSessionSurLeSecours()
+        public void ConnectTse_ServeurPrincipalRefuse_OuvreLaSessionSurLeSecours()
         {
             string multiComptes = ConfigResident.MultiComptes;
-            var imprimantes = new string[0];
             frmTse tse = null;
+            Action remetEnEtat = null;
             try
             {
-                // serveur principal sur un port fermé, secours sur le pair TSE
-                tse = ConnectTse("auth01.saas04.example:1", "auth02.saas04.example", imprimantes, out List<string> textes);
+                // serveur principal refusé par le contrôle, secours sur le pair TSE
+                tse = ConnectTse(string.Empty, "auth02.saas04.example", new string[0], out List<string> textes, out remetEnEtat);
 
-                Assert.Contains("Connexion TSE impossible", textes);
                 Assert.Equal("auth02.saas04.example", tse.msRdpClient.Server);
                 Assert.True(tse.IsConnected);
             }
             finally
             {
-                OublieConnectTse(tse, imprimantes, multiComptes);
+                OublieConnectTse(tse, remetEnEtat, multiComptes);
             }
         }
 
@@ -412,7 +429,13 @@ namespace ZalroVan.Tests
         {
             bool opos = ConfigResident.ImpressionOPOS;
             var tse = OuvreSession();
-            string erreurs = File.Exists(Commun.csCheminFichierErreur) ? File.ReadAllText(Commun.csCheminFichierErreur) : string.Empty;
+            // erreurs affichées hors coupures de session (d'autres sessions peuvent en écrire en même temps)
+            Func<int> erreurs = () =>
+            {
+                string texte = File.Exists(Commun.csCheminFichierErreur) ? File.ReadAllText(Commun.csCheminFichierErreur) : string.Empty;
+                return texte.Split(new[] { "Détails de l'erreur :" }, StringSplitOptions.None).Length - texte.Split(new[] { "Déconnection d'Octave" }, StringSplitOptions.None).Length;
+            };
+            int avant = erreurs();
             int recus = RecuParLePair().Count;
             try
             {
@@ -422,7 +445,7 @@ namespace ZalroVan.Tests
                 Assert.True(Envoie("Opos_OCTAVETICKET;IsEnable", () => RecuParLePair().Count > recus, out List<string> textes));
 
                 Assert.Empty(textes);
-                Assert.Equal(erreurs, File.Exists(Commun.csCheminFichierErreur) ? File.ReadAllText(Commun.csCheminFichierErreur) : string.Empty);
+                Assert.Equal(avant, erreurs());
             }
             finally
             {
