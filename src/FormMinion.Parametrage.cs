@@ -211,9 +211,11 @@ namespace ZalroVan
         // Double clic sur une ligne : après confirmation, les fichiers du dossier sont supprimés (ses
         // sous-dossiers, qui ont leur propre ligne, sont gardés) puis les tailles sont réaffichées.
 
-        private void LIB_OCTAVE_VERS_LOCAL_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
+        /// <summary>
+        /// Vide un dossier (ses fichiers) après confirmation de l'utilisateur, puis réaffiche les tailles.
+        /// </summary>
+        private void VideDossier(string csDossier)
         {
-            string csDossier = Commun.csDossierOctaveVersLocal;
             if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
             {
                 try
@@ -223,104 +225,46 @@ namespace ZalroVan
                 catch (Exception ex) { Commun.AfficheErreur(ex); }
                 AnalyseTailleDossier();
             }
+        }
+
+        private void LIB_OCTAVE_VERS_LOCAL_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
+        {
+            VideDossier(Commun.csDossierOctaveVersLocal);
         }
 
         private void LIB_OCTAVE_VERS_LOCAL_EN_COURS_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            string csDossier = Commun.csDossierOctaveVersLocalEnCours;
-            if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                try
-                {
-                    foreach (string csFichier in Directory.GetFiles(csDossier)) { File.Delete(csFichier); }
-                }
-                catch (Exception ex) { Commun.AfficheErreur(ex); }
-                AnalyseTailleDossier();
-            }
+            VideDossier(Commun.csDossierOctaveVersLocalEnCours);
         }
 
         private void LIB_ARCHIVE_POF_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            string csDossier = Commun.csDossierOctaveVersLocalArchivePof;
-            if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                try
-                {
-                    foreach (string csFichier in Directory.GetFiles(csDossier)) { File.Delete(csFichier); }
-                }
-                catch (Exception ex) { Commun.AfficheErreur(ex); }
-                AnalyseTailleDossier();
-            }
+            VideDossier(Commun.csDossierOctaveVersLocalArchivePof);
         }
 
         private void LIB_ARCHIVE_TOF_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            string csDossier = Commun.csDossierOctaveVersLocalArchiveTof;
-            if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                try
-                {
-                    foreach (string csFichier in Directory.GetFiles(csDossier)) { File.Delete(csFichier); }
-                }
-                catch (Exception ex) { Commun.AfficheErreur(ex); }
-                AnalyseTailleDossier();
-            }
+            VideDossier(Commun.csDossierOctaveVersLocalArchiveTof);
         }
 
         private void LIB_OCTAVE_VERS_LOCAL_EN_COURSPOF_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            string csDossier = Commun.csDossierOctaveVersLocalEnCoursPof;
-            if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                try
-                {
-                    foreach (string csFichier in Directory.GetFiles(csDossier)) { File.Delete(csFichier); }
-                }
-                catch (Exception ex) { Commun.AfficheErreur(ex); }
-                AnalyseTailleDossier();
-            }
+            VideDossier(Commun.csDossierOctaveVersLocalEnCoursPof);
         }
 
         private void LIB_OCTAVE_VERS_LOCAL_EN_COURSTOF_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            string csDossier = Commun.csDossierOctaveVersLocalEnCoursTof;
-            if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                try
-                {
-                    foreach (string csFichier in Directory.GetFiles(csDossier)) { File.Delete(csFichier); }
-                }
-                catch (Exception ex) { Commun.AfficheErreur(ex); }
-                AnalyseTailleDossier();
-            }
+            VideDossier(Commun.csDossierOctaveVersLocalEnCoursTof);
         }
 
         private void LIB_LOCAL_VERS_OCTAVE_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            string csDossier = Commun.csDossierLocalVersOctave;
-            if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                try
-                {
-                    foreach (string csFichier in Directory.GetFiles(csDossier)) { File.Delete(csFichier); }
-                }
-                catch (Exception ex) { Commun.AfficheErreur(ex); }
-                AnalyseTailleDossier();
-            }
+            VideDossier(Commun.csDossierLocalVersOctave);
         }
 
         private void LIB_LOCAL_VERS_OCTAVE_HISTORIQUE_SIZE_MouseDoubleClick(object sender, MouseEventArgs e)
         {
-            string csDossier = Commun.csDossierLocalVersOctaveHistorique;
-            if (MessageBox.Show("Voulez-vous supprimer le contenu du dossier " + csDossier + " ?", "Suppression du contenu du dossier", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
-            {
-                try
-                {
-                    foreach (string csFichier in Directory.GetFiles(csDossier)) { File.Delete(csFichier); }
-                }
-                catch (Exception ex) { Commun.AfficheErreur(ex); }
-                AnalyseTailleDossier();
-            }
+            VideDossier(Commun.csDossierLocalVersOctaveHistorique);
         }
 
         /// <summary>
