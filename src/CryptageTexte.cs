@@ -28,31 +28,25 @@ namespace ZalroVan
         /// </summary>
         public string Encrypt(string vTexte)
         {
-            byte[] lOctets = Encoding.UTF8.GetBytes(vTexte);
-            using (Rijndael lAlgo = CreeAlgorithme())
-            using (MemoryStream lFlux = new MemoryStream())
-            {
-                using (CryptoStream lCrypto = new CryptoStream(lFlux, lAlgo.CreateEncryptor(), CryptoStreamMode.Write))
-                {
-                    lCrypto.Write(lOctets, 0, lOctets.Length);
-                }
-                return Convert.ToBase64String(lFlux.ToArray());
-            }
+            return Convert.ToBase64String(Transforme(Encoding.UTF8.GetBytes(vTexte), true));
         }
         /// <summary>
         /// Décrypte un texte Base64 crypté par Encrypt avec la même clé ; une autre clé ou un texte altéré lève une CryptographicException.
         /// </summary>
         public string Decrypt(string vTexteCrypte)
         {
-            byte[] lOctets = Convert.FromBase64String(vTexteCrypte);
+            return Encoding.UTF8.GetString(Transforme(Convert.FromBase64String(vTexteCrypte), false));
+        }
+        private byte[] Transforme(byte[] lOctets, bool bCrypte)
+        {
             using (Rijndael lAlgo = CreeAlgorithme())
             using (MemoryStream lFlux = new MemoryStream())
             {
-                using (CryptoStream lCrypto = new CryptoStream(lFlux, lAlgo.CreateDecryptor(), CryptoStreamMode.Write))
+                using (CryptoStream lCrypto = new CryptoStream(lFlux, bCrypte ? lAlgo.CreateEncryptor() : lAlgo.CreateDecryptor(), CryptoStreamMode.Write))
                 {
                     lCrypto.Write(lOctets, 0, lOctets.Length);
                 }
-                return Encoding.UTF8.GetString(lFlux.ToArray());
+                return lFlux.ToArray();
             }
         }
         private Rijndael CreeAlgorithme()

@@ -150,11 +150,7 @@ namespace ZalroVan
 
         private void ZE_PASSWORD_SAAS_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)Keys.Return)
-            {
-                e.Handled = true;
-                BT_CONNECT_Click(sender, e);
-            }
+            ZE_LOGIN_SAAS_KeyPress(sender, e);
         }
 
         /// <summary>
@@ -353,6 +349,14 @@ namespace ZalroVan
         }
 
         /// <summary>
+        /// Vrai si le compte mémorisé (login|...) est celui du login, sans tenir compte de la casse.
+        /// </summary>
+        private static bool EstLeCompte(string csCompte, string csLogin)
+        {
+            return csCompte.Split(SeparateurInfosCompte)[0].Equals(csLogin.Trim(), StringComparison.InvariantCultureIgnoreCase);
+        }
+
+        /// <summary>
         /// Mémorise un compte (le remplace s'il existe déjà).
         /// </summary>
         private void AjouterMultiCompte(string csLogin, string csMotDePasse, string csServeurPrincipal, string csServeurSecours)
@@ -364,7 +368,7 @@ namespace ZalroVan
             }
 
             List<string> oComptes = ListerMultiCompte();
-            oComptes.RemoveAll(csCompte => csCompte.Split(SeparateurInfosCompte)[0].Equals(csLogin, StringComparison.InvariantCultureIgnoreCase));
+            oComptes.RemoveAll(csCompte => EstLeCompte(csCompte, csLogin));
             oComptes.Insert(0, string.Join(SeparateurInfosCompte.ToString(), csLogin, csServeurPrincipal, csServeurSecours, csMotDePasse));
             ConfigurationResident.ConfigResident.MultiComptes = string.Join(SeparateurMultiCompte, oComptes);
 
@@ -379,7 +383,7 @@ namespace ZalroVan
         {
             foreach (string csCompte in ListerMultiCompte())
             {
-                if (csCompte.Split(SeparateurInfosCompte)[0].Equals(csLogin.Trim(), StringComparison.InvariantCultureIgnoreCase))
+                if (EstLeCompte(csCompte, csLogin))
                 {
                     return csCompte;
                 }
@@ -399,7 +403,7 @@ namespace ZalroVan
             foreach (string csCompte in ListerMultiCompte())
             {
                 int nLigne = dgMultiCompte.Rows.Add(csCompte.Split(SeparateurInfosCompte)[0]);
-                if (csCompte.Split(SeparateurInfosCompte)[0].Equals(ZE_LOGIN_SAAS.Text.Trim(), StringComparison.InvariantCultureIgnoreCase))
+                if (EstLeCompte(csCompte, ZE_LOGIN_SAAS.Text))
                 {
                     dgMultiCompte.CurrentCell = dgMultiCompte.Rows[nLigne].Cells[0];
                 }
@@ -452,7 +456,7 @@ namespace ZalroVan
 
             string csLogin = dgMultiCompte.CurrentRow.Cells[0].Value.ToString();
             List<string> oComptes = ListerMultiCompte();
-            oComptes.RemoveAll(csCompte => csCompte.Split(SeparateurInfosCompte)[0].Equals(csLogin, StringComparison.InvariantCultureIgnoreCase));
+            oComptes.RemoveAll(csCompte => EstLeCompte(csCompte, csLogin));
             ConfigurationResident.ConfigResident.MultiComptes = string.Join(SeparateurMultiCompte, oComptes);
             dgMultiCompte.Rows.Remove(dgMultiCompte.CurrentRow);
 

@@ -94,41 +94,34 @@ namespace ZalroVan
         }
 
         /// <summary>
-        /// Remonte l'imprimante sélectionnée d'un rang (la première cochée est celle par défaut).
+        /// Déplace l'imprimante sélectionnée d'un rang (vers le haut : -1, vers le bas : +1) et enregistre
+        /// le nouvel ordre (la première cochée est celle par défaut).
         /// </summary>
-        private void PIC_UP_IMPRIMANTE_Click(object sender, EventArgs e)
+        private void DeplaceImprimante(int nSens)
         {
             int nIndex = LST_IMPRIMANTE.SelectedIndex;
-            if (nIndex > 0)
+            int nNouvelIndex = nIndex + nSens;
+            if ((nIndex >= 0) && (nNouvelIndex >= 0) && (nNouvelIndex < LST_IMPRIMANTE.Items.Count))
             {
                 object oImprimante = LST_IMPRIMANTE.Items[nIndex];
                 bool bCoche = LST_IMPRIMANTE.GetItemChecked(nIndex);
                 LST_IMPRIMANTE.Items.RemoveAt(nIndex);
-                LST_IMPRIMANTE.Items.Insert(nIndex - 1, oImprimante);
-                LST_IMPRIMANTE.SetItemChecked(nIndex - 1, bCoche);
-                LST_IMPRIMANTE.SelectedIndex = nIndex - 1;
+                LST_IMPRIMANTE.Items.Insert(nNouvelIndex, oImprimante);
+                LST_IMPRIMANTE.SetItemChecked(nNouvelIndex, bCoche);
+                LST_IMPRIMANTE.SelectedIndex = nNouvelIndex;
 
-                ConfigResident.Imprimantes = string.Join("|", LST_IMPRIMANTE.CheckedItems.Cast<string>());
+                LST_IMPRIMANTE_MouseUp(LST_IMPRIMANTE, null);
             }
         }
 
-        /// <summary>
-        /// Descend l'imprimante sélectionnée d'un rang.
-        /// </summary>
+        private void PIC_UP_IMPRIMANTE_Click(object sender, EventArgs e)
+        {
+            DeplaceImprimante(-1);
+        }
+
         private void PIC_DOWN_IMPRIMANTE_Click(object sender, EventArgs e)
         {
-            int nIndex = LST_IMPRIMANTE.SelectedIndex;
-            if ((nIndex >= 0) && (nIndex < LST_IMPRIMANTE.Items.Count - 1))
-            {
-                object oImprimante = LST_IMPRIMANTE.Items[nIndex];
-                bool bCoche = LST_IMPRIMANTE.GetItemChecked(nIndex);
-                LST_IMPRIMANTE.Items.RemoveAt(nIndex);
-                LST_IMPRIMANTE.Items.Insert(nIndex + 1, oImprimante);
-                LST_IMPRIMANTE.SetItemChecked(nIndex + 1, bCoche);
-                LST_IMPRIMANTE.SelectedIndex = nIndex + 1;
-
-                ConfigResident.Imprimantes = string.Join("|", LST_IMPRIMANTE.CheckedItems.Cast<string>());
-            }
+            DeplaceImprimante(1);
         }
 
         /// <summary>
