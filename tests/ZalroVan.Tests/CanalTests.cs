@@ -20,28 +20,10 @@ namespace ZalroVan.Tests
     {
         #region Outils
 
-        /// <summary>Dossier des journaux des stand-ins (ZALROVAN_STUBS_LOGS, sinon /tmp/zalrovan-stubs).</summary>
-        private static string Logs
-        {
-            get { return Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs"; }
-        }
-
-        /// <summary>Racine du serveur FTP du stand-in (ZALROVAN_FTP_ROOT, sinon celle de stubs/start.sh).</summary>
-        private static string RacineFtp
-        {
-            get { return Environment.GetEnvironmentVariable("ZALROVAN_FTP_ROOT") ?? Path.Combine(Logs, "ftp"); }
-        }
-
-        private static string Journal(string nom)
-        {
-            string chemin = Path.Combine(Logs, nom);
-            return File.Exists(chemin) ? File.ReadAllText(chemin) : string.Empty;
-        }
-
         /// <summary>Lignes du journal du stand-in SaaS (saas.log de stubs/start.sh), un appel par ligne.</summary>
         private static List<string> JournalSaas()
         {
-            return Journal("saas.log").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+            return Outils.Journal("saas.log").Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
         }
 
         private static bool Appel(string ligne, string operation, params string[] parametres)
@@ -49,37 +31,18 @@ namespace ZalroVan.Tests
             return ligne.Contains("\"operation\": \"" + operation + "\"") && parametres.All(p => ligne.Contains(p));
         }
 
-        private static string Nom(string prefixe, string extension)
-        {
-            return prefixe + "_" + Guid.NewGuid().ToString("N").Substring(0, 12) + extension;
-        }
-
-        /// <summary>
-        /// Attend la condition en laissant tourner le fil d'interface (messages du canal, boîtes
-        /// fermées par Outils) ; à appeler sur ce fil.
-        /// </summary>
-        private static bool Pompe(Func<bool> condition, int secondes = 20)
-        {
-            for (var fin = DateTime.Now.AddSeconds(secondes); DateTime.Now < fin; Thread.Sleep(50))
-            {
-                Application.DoEvents();
-                if (condition()) return true;
-            }
-            return condition();
-        }
-
         /// <summary>
         /// Session ouverte sur le pair TSE (stubs/tse) par frmTse.Connect, comme ConnectTse l'ouvre.
         /// </summary>
         private static frmTse OuvreSession()
         {
-            Func<int> connexions = () => Journal("tse.log").Split('\n').Count(l => l.Contains("\tCONNEXION\t"));
+            Func<int> connexions = () => Outils.Journal("tse.log").Split('\n').Count(l => l.Contains("\tCONNEXION\t"));
             int avant = connexions();
             return Outils.SurUI(() =>
             {
                 var tse = new frmTse();
                 Assert.True(tse.Connect("OCTAVE", "auth01.saas04.example", "demo.octave", "Demo.Octave.2025", true, false, 3, 3, false));
-                Assert.True(Pompe(() => connexions() > avant));
+                Assert.True(Outils.Pompe(() => connexions() > avant));
                 return tse;
             });
         }
@@ -105,8 +68,8 @@ namespace ZalroVan.Tests
             bool ok = false;
             Outils.AvecDialogues(() =>
             {
-                File.AppendAllText(Path.Combine(Logs, "tse_a_envoyer.txt"), ligne + "\n");
-                ok = Pompe(condition, secondes);
+                File.AppendAllText(Path.Combine(Outils.Logs, "tse_a_envoyer.txt"), ligne + "\n");
+                ok = Outils.Pompe(condition, secondes);
             }, out textes);
             return ok;
         }
@@ -114,7 +77,7 @@ namespace ZalroVan.Tests
         /// <summary>Lignes reçues par le pair TSE (réponses du résident sur le canal).</summary>
         private static List<string> RecuParLePair()
         {
-            return Journal("tse.log").Split('\n').Where(l => l.Contains("\tRECU\t")).Select(l => l.Substring(l.IndexOf("\tRECU\t") + 6)).ToList();
+            return Outils.Journal("tse.log").Split('\n').Where(l => l.Contains("\tRECU\t")).Select(l => l.Substring(l.IndexOf("\tRECU\t") + 6)).ToList();
         }
 
         /// <summary>Connexion FTP établie comme BT_CONNECT_Click la fait.</summary>
@@ -196,7 +159,7 @@ namespace ZalroVan.Tests
         public void ConnectTse_MacEtImprimantesDansLOrdre_SessionEnResolutionEtCouleurs_FermetureEnregistreLaFinEtTue()
         {
             string multiComptes = ConfigResident.MultiComptes;
-            var imprimantes = new[] { Nom("Imprimante A", string.Empty), Nom("Imprimante B", string.Empty) };
+            var imprimantes = new[] { Outils.NomUnique("Imprimante A", string.Empty), Outils.NomUnique("Imprimante B", string.Empty) };
             int debut = JournalSaas().Count;
             frmTse tse = null;
             Action remetEnEtat = null;
@@ -293,7 +256,7 @@ namespace ZalroVan.Tests
         /// <summary>Nombre de fois que le bloc figure dans la sortie du stand-in PrintToOpos.</summary>
         private static int SortiesOpos(string bloc)
         {
-            return Journal("PrintToOpos.sortie").Split(new[] { bloc }, StringSplitOptions.None).Length - 1;
+            return Outils.Journal("PrintToOpos.sortie").Split(new[] { bloc }, StringSplitOptions.None).Length - 1;
         }
 
         [Theory]
@@ -313,7 +276,7 @@ namespace ZalroVan.Tests
             var tse = OuvreSession();
             try
             {
-                Assert.True(Envoie(string.Format(ligne, marque), () => SortiesOpos(bloc) > avant, out List<string> textes), Journal("PrintToOpos.log"));
+                Assert.True(Envoie(string.Format(ligne, marque), () => SortiesOpos(bloc) > avant, out List<string> textes), Outils.Journal("PrintToOpos.log"));
                 Assert.Empty(textes);
             }
             finally
@@ -350,14 +313,14 @@ namespace ZalroVan.Tests
         public void CopieFichier_RapatrieDuFtpDansOctaveVersLocal()
         {
             ConnecteFtp();
-            string nom = Nom("copie", ".txt");
-            Directory.CreateDirectory(Path.Combine(RacineFtp, "OctaveVersLocalSurDemande"));
-            File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocalSurDemande", nom), "copie");
+            string nom = Outils.NomUnique("copie", ".txt");
+            Directory.CreateDirectory(Path.Combine(Outils.RacineFtp, "OctaveVersLocalSurDemande"));
+            File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocalSurDemande", nom), "copie");
             var tse = OuvreSession();
             try
             {
                 Assert.True(Envoie("CopieFichier;" + nom, () => File.Exists(Path.Combine(Commun.csDossierOctaveVersLocal, nom)), out _));
-                Assert.False(File.Exists(Path.Combine(RacineFtp, "OctaveVersLocalSurDemande", nom)));
+                Assert.False(File.Exists(Path.Combine(Outils.RacineFtp, "OctaveVersLocalSurDemande", nom)));
             }
             finally
             {
@@ -369,11 +332,11 @@ namespace ZalroVan.Tests
         public void FichierLie_RapatrieDansFichierLie_RenvoyeAOctaveUneFoisModifie()
         {
             ConnecteFtp();
-            string nom = Nom("FICHIER_LIE_devis", ".txt");
+            string nom = Outils.NomUnique("FICHIER_LIE_devis", ".txt");
             string dossier = Path.Combine(Commun.csDossierOctaveVersLocal, "FichierLie");
             if (Directory.Exists(dossier)) Directory.Delete(dossier, true);
-            Directory.CreateDirectory(Path.Combine(RacineFtp, "OctaveVersLocalSurDemande"));
-            File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocalSurDemande", nom), "devis");
+            Directory.CreateDirectory(Path.Combine(Outils.RacineFtp, "OctaveVersLocalSurDemande"));
+            File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocalSurDemande", nom), "devis");
             var tse = OuvreSession();
             try
             {
@@ -383,7 +346,7 @@ namespace ZalroVan.Tests
 
                 // l'utilisateur enregistre le fichier lié ouvert : il repart vers Octave sous son nom d'origine
                 File.AppendAllText(lie(), " signé");
-                Assert.True(Outils.SurUI(() => Pompe(() => File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)) || File.Exists(Path.Combine(RacineFtp, "LocalVersOctave", nom)))));
+                Assert.True(Outils.SurUI(() => Outils.Pompe(() => File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)) || File.Exists(Path.Combine(Outils.RacineFtp, "LocalVersOctave", nom)))));
             }
             finally
             {
@@ -394,14 +357,14 @@ namespace ZalroVan.Tests
         [Fact]
         public void RecupereEtSupprimeFichier_DeplaceLeFichierDansLocalVersOctave()
         {
-            string source = Path.Combine(Path.GetTempPath(), Nom("recupere", ".txt"));
+            string source = Path.Combine(Path.GetTempPath(), Outils.NomUnique("recupere", ".txt"));
             File.WriteAllText(source, "recupere");
             string nom = Path.GetFileName(source);
             var tse = OuvreSession();
             try
             {
                 Assert.True(Envoie("RecupereEtSupprimeFichier;" + source, () => !File.Exists(source), out _));
-                Assert.True(File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)) || File.Exists(Path.Combine(RacineFtp, "LocalVersOctave", nom)));
+                Assert.True(File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)) || File.Exists(Path.Combine(Outils.RacineFtp, "LocalVersOctave", nom)));
             }
             finally
             {
@@ -441,7 +404,7 @@ namespace ZalroVan.Tests
             {
                 Assert.NotNull(Properties.Resources.Alerte);
                 // la réponse à IsEnable, envoyée après, marque la fin du traitement de JoueSon
-                File.AppendAllText(Path.Combine(Logs, "tse_a_envoyer.txt"), "JoueSon;Alerte\n");
+                File.AppendAllText(Path.Combine(Outils.Logs, "tse_a_envoyer.txt"), "JoueSon;Alerte\n");
                 Assert.True(Envoie("Opos_OCTAVETICKET;IsEnable", () => RecuParLePair().Count > recus, out List<string> textes));
 
                 Assert.Empty(textes);
@@ -499,7 +462,7 @@ namespace ZalroVan.Tests
             var tse = OuvreSession();
             try
             {
-                Assert.True(Envoie("OuvreUrl;" + url, () => Journal("ouvertures.log").Contains("\turl\t" + url), out _), Journal("ouvertures.log"));
+                Assert.True(Envoie("OuvreUrl;" + url, () => Outils.Journal("ouvertures.log").Contains("\turl\t" + url), out _), Outils.Journal("ouvertures.log"));
             }
             finally
             {
@@ -516,9 +479,9 @@ namespace ZalroVan.Tests
             {
                 // réponse du TPE : caisse 01, accepté (0), montant, mode carte, euro, zone privée
                 string reponse = "010" + montant.PadLeft(8, '0') + "1978";
-                Assert.True(Envoie("AfficheSurTPE;/dev/ttyTPE;" + montant, () => RecuParLePair().Any(l => l.StartsWith(reponse)), out List<string> textes), Journal("tpe.log"));
+                Assert.True(Envoie("AfficheSurTPE;/dev/ttyTPE;" + montant, () => RecuParLePair().Any(l => l.StartsWith(reponse)), out List<string> textes), Outils.Journal("tpe.log"));
 
-                Assert.Contains("\tRECU\t01" + montant.PadLeft(8, '0') + "110978", Journal("tpe.log"));
+                Assert.Contains("\tRECU\t01" + montant.PadLeft(8, '0') + "110978", Outils.Journal("tpe.log"));
                 Assert.Empty(textes);
             }
             finally
@@ -536,7 +499,7 @@ namespace ZalroVan.Tests
             string numero = "01" + new Random().Next(10000000, 99999999);
             try
             {
-                Assert.True(Envoie("ComposerNumero;" + numero, () => Journal("Octave3CX.log").Contains("\tAPPEL\t" + numero), out List<string> textes), Journal("Octave3CX.log"));
+                Assert.True(Envoie("ComposerNumero;" + numero, () => Outils.Journal("Octave3CX.log").Contains("\tAPPEL\t" + numero), out List<string> textes), Outils.Journal("Octave3CX.log"));
                 Assert.Empty(textes);
             }
             finally

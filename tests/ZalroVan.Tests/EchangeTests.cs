@@ -44,54 +44,15 @@ namespace ZalroVan.Tests
             return condition();
         }
 
-        /// <summary>Fait tourner les messages du fil d'interface jusqu'à la condition ou au délai.</summary>
-        private static void Pompe(Func<bool> condition, int secondes)
-        {
-            for (var fin = DateTime.Now.AddSeconds(secondes); DateTime.Now < fin && !condition(); Thread.Sleep(50))
-            {
-                Application.DoEvents();
-            }
-        }
-
-        private static string Nom(string prefixe, string extension)
-        {
-            return prefixe + "_" + Guid.NewGuid().ToString("N").Substring(0, 12) + extension;
-        }
-
-        /// <summary>Racine du serveur FTP du stand-in (ZALROVAN_FTP_ROOT, sinon celle de stubs/start.sh).</summary>
-        private static string RacineFtp
-        {
-            get { return Environment.GetEnvironmentVariable("ZALROVAN_FTP_ROOT") ?? Path.Combine(Logs, "ftp"); }
-        }
-
-        /// <summary>Dossier des journaux des stand-ins (ZALROVAN_STUBS_LOGS, sinon /tmp/zalrovan-stubs).</summary>
-        private static string Logs
-        {
-            get { return Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs"; }
-        }
-
-        private static string Journal(string nom)
-        {
-            string chemin = Path.Combine(Logs, nom);
-            return File.Exists(chemin) ? File.ReadAllText(chemin) : string.Empty;
-        }
-
-        /// <summary>Journal du stand-in SaaS (ZALROVAN_SAAS_LOG, sinon saas.log des journaux des stand-ins).</summary>
-        private static string JournalSaas()
-        {
-            string chemin = Environment.GetEnvironmentVariable("ZALROVAN_SAAS_LOG") ?? Path.Combine(Logs, "saas.log");
-            return File.Exists(chemin) ? File.ReadAllText(chemin) : string.Empty;
-        }
-
         [Fact]
         public void LocalVersOctave_EnvoieLeFichierAuFtpEtLeRangeDansHistorique()
         {
-            string nom = Nom("envoi", ".txt");
+            string nom = Outils.NomUnique("envoi", ".txt");
             File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, nom), "envoi");
 
             Connecte();
 
-            Assert.True(Attend(() => File.Exists(Path.Combine(RacineFtp, "LocalVersOctave", nom))), "absent du serveur FTP");
+            Assert.True(Attend(() => File.Exists(Path.Combine(Outils.RacineFtp, "LocalVersOctave", nom))), "absent du serveur FTP");
             Assert.True(Attend(() => Directory.GetFiles(Commun.csDossierLocalVersOctaveHistorique, Path.GetFileNameWithoutExtension(nom) + "*").Length == 1), "absent de Historique");
             Assert.False(File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)));
         }
@@ -100,7 +61,7 @@ namespace ZalroVan.Tests
         public void UploadFichiers_AfficheLaListeDansTbTrace()
         {
             var minion = Connecte();
-            string nom = Nom("liste", ".txt");
+            string nom = Outils.NomUnique("liste", ".txt");
             File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, nom), "liste");
 
             Assert.True(Attend(() => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text).Contains(nom + " (Terminé)")));
@@ -110,22 +71,22 @@ namespace ZalroVan.Tests
         public void OctaveVersLocal_RecoitLeFichierDuServeurAvecSaNotification()
         {
             Connecte();
-            string nom = Nom("recu", ".txt");
+            string nom = Outils.NomUnique("recu", ".txt");
             string local = Path.Combine(Commun.csDossierOctaveVersLocal, nom);
             List<string> textes;
 
             Outils.AvecDialogues(() =>
             {
                 // un tour du timer (5 s) : les fichiers déjà arrivés sont connus et notifiés
-                Pompe(() => false, 6);
-                File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocal", nom), "recu");
-                Pompe(() => File.Exists(local), 40);
+                Outils.Pompe(() => false, 6);
+                File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", nom), "recu");
+                Outils.Pompe(() => File.Exists(local), 40);
                 // la notification suit au plus au tour suivant du timer
-                Pompe(() => false, 8);
+                Outils.Pompe(() => false, 8);
             }, out textes);
 
             Assert.Equal("recu", File.ReadAllText(local));
-            Assert.False(File.Exists(Path.Combine(RacineFtp, "OctaveVersLocal", nom)));
+            Assert.False(File.Exists(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", nom)));
             Assert.Contains("Un nouveau fichier a été récupéré.", textes);
             Assert.Contains("Ouvrir le fichier", textes);
         }
@@ -133,24 +94,24 @@ namespace ZalroVan.Tests
         [Fact]
         public void Impression_LancePrintPDF()
         {
-            int avant = Journal("PrintPDF.log").Length;
+            int avant = Outils.Journal("PrintPDF.log").Length;
 
             Connecte();
 
-            Assert.True(Attend(() => Journal("PrintPDF.log").Length > avant), "PrintPDF n'a pas été lancé");
+            Assert.True(Attend(() => Outils.Journal("PrintPDF.log").Length > avant), "PrintPDF n'a pas été lancé");
         }
 
         [Fact]
         public void TestConnexionContinu_EnvoieSesStatistiquesQuandIlEstDemande()
         {
             var minion = Outils.Minion;
-            int avant = JournalSaas().Length;
+            int avant = Outils.Journal("saas.log").Length;
             try
             {
                 Commun.wwIsActiveTraceContinue = true;
                 Outils.Prive(minion, "LanceTestConnexionContinu");
 
-                Assert.True(Attend(() => JournalSaas().Substring(avant).Contains("CONT_https://wse.vendor.example"), 60), "statistique continue absente");
+                Assert.True(Attend(() => Outils.Journal("saas.log").Substring(avant).Contains("CONT_https://wse.vendor.example"), 60), "statistique continue absente");
             }
             finally
             {
@@ -162,7 +123,7 @@ namespace ZalroVan.Tests
         public void DepotSurTbTrace_CopieLeFichierDansLocalVersOctave()
         {
             var minion = Outils.Minion;
-            string source = Path.Combine(Path.GetTempPath(), Nom("depot", ".txt"));
+            string source = Path.Combine(Path.GetTempPath(), Outils.NomUnique("depot", ".txt"));
             File.WriteAllText(source, "depot");
             string nom = Path.GetFileName(source);
             var donnees = new DataObject(DataFormats.FileDrop, new[] { source });
@@ -177,11 +138,11 @@ namespace ZalroVan.Tests
         [Fact]
         public void OuvrirRepertoireOctave_OuvreLeDossierDansLExplorateur()
         {
-            int avant = Journal("ouvertures.log").Length;
+            int avant = Outils.Journal("ouvertures.log").Length;
 
             Outils.Prive(Outils.Minion, "BT_OUVRE_REPERTOIRE_OCTAVE_Click", null, EventArgs.Empty);
 
-            Assert.True(Attend(() => Journal("ouvertures.log").Substring(avant).Contains("explorer\tdossier\t" + Commun.csCheminOctave), 10));
+            Assert.True(Attend(() => Outils.Journal("ouvertures.log").Substring(avant).Contains("explorer\tdossier\t" + Commun.csCheminOctave), 10));
         }
 
         [Fact]
@@ -202,22 +163,22 @@ namespace ZalroVan.Tests
         {
             string setup = Path.Combine(Path.GetTempPath(), "ZalroVanSetup.exe");
             if (File.Exists(setup)) File.Delete(setup);
-            int avant = Journal("ZalroVanSetup.log").Length;
+            int avant = Outils.Journal("ZalroVanSetup.log").Length;
 
             UpdateApp.Update(false);
 
             Assert.True(File.Exists(setup), "setup non téléchargé");
-            Assert.True(Attend(() => Journal("ZalroVanSetup.log").Length > avant, 10), "setup non lancé");
+            Assert.True(Attend(() => Outils.Journal("ZalroVanSetup.log").Length > avant, 10), "setup non lancé");
         }
 
         [Fact]
         public void TraceInformationsPosteUtilisateur_EnvoieLePosteAuJournalDUtilisation()
         {
-            int avant = JournalSaas().Length;
+            int avant = Outils.Journal("saas.log").Length;
 
             Outils.Prive(Outils.Minion, "TraceInformationsPosteUtilisateur");
 
-            string journal = JournalSaas().Substring(avant);
+            string journal = Outils.Journal("saas.log").Substring(avant);
             Assert.Contains("\"LogJournalUtilisation\"", journal);
             Assert.Contains("INFORMATIONS_POSTE", journal);
             Assert.Contains("Poste : " + Environment.MachineName, journal);
@@ -231,12 +192,12 @@ namespace ZalroVan.Tests
             Connecte();
             var attendus = new Dictionary<string, string>
             {
-                { Nom("ticket", ".pof"), Commun.csDossierOctaveVersLocalEnCoursPof },
-                { Nom("gros", ".TOF"), Commun.csDossierOctaveVersLocalEnCoursTof },
-                { Nom("EXPEDITOR", ".txt"), Commun.csDossierExpeditor },
+                { Outils.NomUnique("ticket", ".pof"), Commun.csDossierOctaveVersLocalEnCoursPof },
+                { Outils.NomUnique("gros", ".TOF"), Commun.csDossierOctaveVersLocalEnCoursTof },
+                { Outils.NomUnique("EXPEDITOR", ".txt"), Commun.csDossierExpeditor },
             };
 
-            foreach (var fichier in attendus.Keys) File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocal", fichier), "tri");
+            foreach (var fichier in attendus.Keys) File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", fichier), "tri");
 
             Assert.True(Attend(() => attendus.All(a => File.Exists(Path.Combine(a.Value, a.Key)))), "fichiers mal triés");
             Assert.DoesNotContain(attendus.Keys, f => File.Exists(Path.Combine(Commun.csDossierOctaveVersLocal, f)));
@@ -246,10 +207,10 @@ namespace ZalroVan.Tests
         public void FichierRecuDejaPresent_PrendUnNomUnique()
         {
             Connecte();
-            string nom = Nom("doublon", ".txt");
+            string nom = Outils.NomUnique("doublon", ".txt");
             File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom), "ancien");
 
-            File.WriteAllText(Path.Combine(RacineFtp, "OctaveVersLocal", nom), "nouveau");
+            File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", nom), "nouveau");
 
             string renomme = Path.Combine(Commun.csDossierOctaveVersLocal, Path.GetFileNameWithoutExtension(nom) + "_1.txt");
             Assert.True(Attend(() => File.Exists(renomme)), "fichier reçu absent");
@@ -262,7 +223,7 @@ namespace ZalroVan.Tests
         [Fact]
         public void DonneNomFichierUniqueOctaveVersLocal_SuffixeSuivantEtListeDeNotification()
         {
-            string nom = Nom("unique", "");
+            string nom = Outils.NomUnique("unique", "");
             File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom + ".txt"), "a");
             File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom + "_1.txt"), "b");
             var notification = new ArrayList { "autre.txt", nom + ".txt" };

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -125,6 +126,45 @@ namespace ZalroVan.Tests
             var type = cible as Type ?? cible.GetType();
             var methode = type.GetMethod(nom, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static);
             return SurUI(() => methode.Invoke(cible is Type ? null : cible, arguments));
+        }
+
+        /// <summary>Dossier des journaux des stand-ins (ZALROVAN_STUBS_LOGS, sinon /tmp/zalrovan-stubs).</summary>
+        public static string Logs
+        {
+            get { return Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs"; }
+        }
+
+        /// <summary>Racine du serveur FTP du stand-in (celle de stubs/start.sh).</summary>
+        public static string RacineFtp
+        {
+            get { return Path.Combine(Logs, "ftp"); }
+        }
+
+        /// <summary>Contenu d'un journal des stand-ins (vide s'il n'existe pas encore).</summary>
+        public static string Journal(string nom)
+        {
+            string chemin = Path.Combine(Logs, nom);
+            return File.Exists(chemin) ? File.ReadAllText(chemin) : string.Empty;
+        }
+
+        /// <summary>Nom de fichier propre à un test.</summary>
+        public static string NomUnique(string prefixe, string extension)
+        {
+            return prefixe + "_" + Guid.NewGuid().ToString("N").Substring(0, 12) + extension;
+        }
+
+        /// <summary>
+        /// Attend la condition en laissant tourner le fil d'interface (messages du canal, boîtes
+        /// fermées par Outils) ; à appeler sur ce fil.
+        /// </summary>
+        public static bool Pompe(Func<bool> condition, int secondes = 20)
+        {
+            for (var fin = DateTime.Now.AddSeconds(secondes); DateTime.Now < fin; Thread.Sleep(50))
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+            }
+            return condition();
         }
 
         /// <summary>Lit un champ ou une propriété privée.</summary>

@@ -264,7 +264,7 @@ namespace ZalroVan.Tests
         public void Complements_OuvrentLesInstallationsClickOnce()
         {
             var minion = Outils.Minion;
-            string journal = Path.Combine(Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs", "ouvertures.log");
+            string journal = Path.Combine(Outils.Logs, "ouvertures.log");
             long debut = File.Exists(journal) ? new FileInfo(journal).Length : 0;
 
             Outils.Prive(minion, "btBIRubanExcel_Click", null, null);

@@ -71,7 +71,7 @@ namespace ZalroVan.Tests
             for (int i = 0; i < 30 && !recu; i++)
             {
                 Thread.Sleep(500);
-                recu = File.ReadAllLines(JournalStandIn()).Any(l => l.Contains("\"PutJournalErreurResident\"") && l.Contains(commentaire));
+                recu = Outils.Journal("saas.log").Split('\n').Any(l => l.Contains("\"PutJournalErreurResident\"") && l.Contains(commentaire));
                 // Un envoi déjà en cours (autre test) laisse l'entrée sur le disque : on retente
                 if (!recu) journal.GetMethod("TenteEnvoiJournalErreur").Invoke(null, null);
             }
@@ -106,14 +106,6 @@ namespace ZalroVan.Tests
             string fichier = File.ReadAllText(Commun.csCheminFichierAppConfig);
             Assert.Contains("key=\"PasswordSaas\" value=\"#OCT#", fichier);
             Assert.Equal(motDePasse, new ConfigurationResident().MotDePasse);
-        }
-
-        /// <summary>
-        /// Journal du stand-in SaaS : saas.log des journaux des stand-ins (stubs/start.sh).
-        /// </summary>
-        private static string JournalStandIn()
-        {
-            return Path.Combine(Environment.GetEnvironmentVariable("ZALROVAN_STUBS_LOGS") ?? "/tmp/zalrovan-stubs", "saas.log");
         }
     }
 }
