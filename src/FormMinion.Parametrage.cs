@@ -355,8 +355,8 @@ namespace ZalroVan
             TOOLTIP.SetToolTip(PIC_LOGGUE_FTP, "Test du serveur FTP en cours.");
             Thread threadTestFtp = new Thread(() =>
             {
-                FTP.FTP.AccessibiliteFtp(!string.IsNullOrEmpty(FTP.FTP.Client));
-                // Un serveur déjà identifié n'est pas retesté et ne lève pas d'évènement
+                // Réaffecter le client efface le serveur retenu : la recherche reprend, identifiée si un client est connecté
+                FTP.FTP.Client = FTP.FTP.Client;
                 AnalyseConnectivite(FTP.FTP.FtpStatus, FTP.FTP.FtpMessage);
             });
             threadTestFtp.IsBackground = true;

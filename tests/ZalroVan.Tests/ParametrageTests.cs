@@ -7,6 +7,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using ZalroVan.FTP;
 using static ZalroVan.ConfigurationResident;
 
 namespace ZalroVan.Tests
@@ -134,16 +135,21 @@ namespace ZalroVan.Tests
         public void Connectivite_DoubleClicRetesteLeFtpEtLesImagesSuivent()
         {
             var minion = Outils.Minion;
+            // client connecté comme après BT_CONNECT_Click, puis un test anonyme (onglet Connectivité, nouvelle fenêtre)
+            Outils.SurUI(() => FTP.FTP.Client = ConfigResident.NomSociete);
+            FTP.FTP.AccessibiliteFtp(false);
+            Assert.Equal(Status.HostValid, FTP.FTP.FtpStatus);
+
             Outils.Prive(minion, "PIC_CONNECTIVITE_FTP_MouseDoubleClick", null, null);
             Func<string, string> infobulle = nom => Outils.SurUI(() => Controle<ToolTip>("TOOLTIP").GetToolTip(Controle<PictureBox>(nom)));
 
             // le test tourne en tâche de fond ; son résultat revient par AnalyseConnectivite
             var chrono = Stopwatch.StartNew();
-            while (infobulle("PIC_CONNECTIVITE_FTP").StartsWith("Test du serveur") && chrono.Elapsed < TimeSpan.FromSeconds(30)) Thread.Sleep(200);
+            while (!infobulle("PIC_LOGGUE_FTP").StartsWith("Identifié") && chrono.Elapsed < TimeSpan.FromSeconds(30)) Thread.Sleep(200);
 
             Assert.StartsWith("Le serveur FTP est joignable.", infobulle("PIC_CONNECTIVITE_FTP"));
-            // sans client connecté, le test est anonyme : hôte joignable, pas d'identification
-            Assert.StartsWith(string.IsNullOrEmpty(FTP.FTP.Client) ? "Non identifié" : "Identifié", infobulle("PIC_LOGGUE_FTP"));
+            Assert.StartsWith("Identifié", infobulle("PIC_LOGGUE_FTP"));
+            Assert.Equal(Status.ConnectionValid, FTP.FTP.FtpStatus);
         }
 
         [Fact]
