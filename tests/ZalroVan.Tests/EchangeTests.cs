@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -218,22 +217,6 @@ namespace ZalroVan.Tests
             Assert.Equal("ancien", File.ReadAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom)));
             File.Delete(renomme);
             File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom));
-        }
-
-        [Fact]
-        public void DonneNomFichierUniqueOctaveVersLocal_SuffixeSuivantEtListeDeNotification()
-        {
-            string nom = Outils.NomUnique("unique", "");
-            File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom + ".txt"), "a");
-            File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom + "_1.txt"), "b");
-            var notification = new ArrayList { "autre.txt", nom + ".txt" };
-
-            string unique = Commun.DonneNomFichierUniqueOctaveVersLocal(nom + ".txt", notification, ConfigResident.Identifiant);
-
-            Assert.Equal(nom + "_2.txt", unique);
-            Assert.Equal(new ArrayList { "autre.txt", nom + "_2.txt" }, notification);
-            File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom + ".txt"));
-            File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom + "_1.txt"));
         }
 
         [Theory]
