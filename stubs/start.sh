@@ -117,9 +117,11 @@ installe()
     mkdir -p "$(dirname "$2")"
     cmp -s "$1" "$2" || install -m "${3:-755}" "$1" "$2"
 }
-# Le programme d'installation d'une nouvelle version, servi au téléchargement (UpdateApp).
-[ "$TELECHARGEMENTS/ZalroVanSetup.exe" -nt "$STUBS/programmes/ZalroVanSetup.cs" ] \
-    || mcs -out:"$TELECHARGEMENTS/ZalroVanSetup.exe" "$STUBS/programmes/ZalroVanSetup.cs" >> "$DOSSIER/mcs.out" 2>&1 || ECHEC=1
+# Les programmes téléchargés puis lancés (UpdateApp, OctaveAssistance, PrintPDF), servis au téléchargement.
+for PROGRAMME in ZalroVanSetup OctaveAssistance PrintPDF; do
+    [ "$TELECHARGEMENTS/$PROGRAMME.exe" -nt "$STUBS/programmes/ProgrammeJournalise.cs" ] \
+        || mcs -out:"$TELECHARGEMENTS/$PROGRAMME.exe" "$STUBS/programmes/ProgrammeJournalise.cs" >> "$DOSSIER/mcs.out" 2>&1 || ECHEC=1
+done
 mkdir -p "$OCTAVE"
 [ -f "$OCTAVE/ZalroVan.config" ] || { [ -f "$STUBS/saas/ZalroVan.config" ] && cp "$STUBS/saas/ZalroVan.config" "$OCTAVE/ZalroVan.config"; }
 installe "$TELECHARGEMENTS/PrintToOpos.exe" "$OCTAVE/PrintToOpos/PrintToOpos.exe"

@@ -212,9 +212,31 @@ namespace ZalroVan.Tests
         {
             var minion = Outils.Minion;
 
-            Outils.AvecDialogues(() => Outils.Prive(minion, "btTestConnexion_Click", null, null), out List<string> textes);
+            Func<string, bool> reussi = t => t.Contains("Test par ping : réussi") && t.Contains("Test par HTTP : réussi");
+            List<string> textes = null;
+            // la pile réseau du bac à sable perd parfois une série de pings (15 s sans réponse) : un second essai
+            for (int essai = 0; essai < 2 && (textes == null || !textes.Any(reussi)); essai++)
+                Outils.AvecDialogues(() => Outils.Prive(minion, "btTestConnexion_Click", null, null), out textes);
 
-            Assert.Contains(textes, t => t.Contains("Test par ping : réussi") && t.Contains("Test par HTTP : réussi"));
+            Assert.Contains(textes, t => reussi(t));
+        }
+
+        [Fact]
+        public void Assistance_SupprimeeParSonBouton_TelechargeeEtLanceeALOuverture()
+        {
+            var minion = Outils.Minion;
+            int avant = Outils.Journal("OctaveAssistance.log").Length;
+
+            Outils.Prive(minion, "BT_SUPPR_OCTAVE_ASSISTANCE_Click", null, null);
+            Assert.False(File.Exists(Commun.csCheminOctaveAssistance));
+            Outils.AvecDialogues(() => Outils.Prive(minion, "BT_ASSISTANCE_OCTAVE_Click", null, null), out List<string> textes);
+
+            Assert.Empty(textes);
+            Assert.True(File.Exists(Commun.csCheminOctaveAssistance), "OctaveAssistance non téléchargé");
+            Assert.Equal("OctaveAssistance téléchargé et lancé", Controle<Label>("LIB_ASSISTANCE_OCTAVE").Text);
+            var chrono = Stopwatch.StartNew();
+            while (Outils.Journal("OctaveAssistance.log").Length == avant && chrono.Elapsed < TimeSpan.FromSeconds(10)) Thread.Sleep(200);
+            Assert.True(Outils.Journal("OctaveAssistance.log").Length > avant, "OctaveAssistance non lancé");
         }
 
         [Fact]
