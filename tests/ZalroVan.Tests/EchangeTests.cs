@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZalroVan.FTP;
@@ -34,15 +33,6 @@ namespace ZalroVan.Tests
             return minion;
         }
 
-        private static bool Attend(Func<bool> condition, int secondes = 30)
-        {
-            for (var fin = DateTime.Now.AddSeconds(secondes); DateTime.Now < fin; Thread.Sleep(200))
-            {
-                if (condition()) return true;
-            }
-            return condition();
-        }
-
         [Fact]
         public void LocalVersOctave_EnvoieLeFichierAuFtpEtLeRangeDansHistorique()
         {
@@ -51,8 +41,8 @@ namespace ZalroVan.Tests
 
             Connecte();
 
-            Assert.True(Attend(() => File.Exists(Path.Combine(Outils.RacineFtp, "LocalVersOctave", nom))), "absent du serveur FTP");
-            Assert.True(Attend(() => Directory.GetFiles(Commun.csDossierLocalVersOctaveHistorique, Path.GetFileNameWithoutExtension(nom) + "*").Length == 1), "absent de Historique");
+            Assert.True(Outils.Attend(() => File.Exists(Path.Combine(Outils.RacineFtp, "LocalVersOctave", nom))), "absent du serveur FTP");
+            Assert.True(Outils.Attend(() => Directory.GetFiles(Commun.csDossierLocalVersOctaveHistorique, Path.GetFileNameWithoutExtension(nom) + "*").Length == 1), "absent de Historique");
             Assert.False(File.Exists(Path.Combine(Commun.csDossierLocalVersOctave, nom)));
         }
 
@@ -63,7 +53,7 @@ namespace ZalroVan.Tests
             string nom = Outils.NomUnique("liste", ".txt");
             File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, nom), "liste");
 
-            Assert.True(Attend(() => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text).Contains(nom + " (Terminé)")));
+            Assert.True(Outils.Attend(() => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text).Contains(nom + " (Terminé)")));
         }
 
         [Fact]
@@ -97,7 +87,7 @@ namespace ZalroVan.Tests
 
             Connecte();
 
-            Assert.True(Attend(() => Outils.Journal("PrintPDF.log").Length > avant), "PrintPDF n'a pas été lancé");
+            Assert.True(Outils.Attend(() => Outils.Journal("PrintPDF.log").Length > avant), "PrintPDF n'a pas été lancé");
         }
 
         [Fact]
@@ -110,7 +100,7 @@ namespace ZalroVan.Tests
                 Commun.wwIsActiveTraceContinue = true;
                 Outils.Prive(minion, "LanceTestConnexionContinu");
 
-                Assert.True(Attend(() => Outils.Journal("saas.log").Substring(avant).Contains("CONT_https://wse.vendor.example"), 60), "statistique continue absente");
+                Assert.True(Outils.Attend(() => Outils.Journal("saas.log").Substring(avant).Contains("CONT_https://wse.vendor.example"), 60), "statistique continue absente");
             }
             finally
             {
@@ -141,7 +131,7 @@ namespace ZalroVan.Tests
 
             Outils.Prive(Outils.Minion, "BT_OUVRE_REPERTOIRE_OCTAVE_Click", null, EventArgs.Empty);
 
-            Assert.True(Attend(() => Outils.Journal("ouvertures.log").Substring(avant).Contains("explorer\tdossier\t" + Commun.csCheminOctave), 10));
+            Assert.True(Outils.Attend(() => Outils.Journal("ouvertures.log").Substring(avant).Contains("explorer\tdossier\t" + Commun.csCheminOctave), 10));
         }
 
         [Fact]
@@ -167,7 +157,7 @@ namespace ZalroVan.Tests
             UpdateApp.Update(false);
 
             Assert.True(File.Exists(setup), "setup non téléchargé");
-            Assert.True(Attend(() => Outils.Journal("ZalroVanSetup.log").Length > avant, 10), "setup non lancé");
+            Assert.True(Outils.Attend(() => Outils.Journal("ZalroVanSetup.log").Length > avant, 10), "setup non lancé");
         }
 
         [Fact]
@@ -198,7 +188,7 @@ namespace ZalroVan.Tests
 
             foreach (var fichier in attendus.Keys) File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", fichier), "tri");
 
-            Assert.True(Attend(() => attendus.All(a => File.Exists(Path.Combine(a.Value, a.Key)))), "fichiers mal triés");
+            Assert.True(Outils.Attend(() => attendus.All(a => File.Exists(Path.Combine(a.Value, a.Key)))), "fichiers mal triés");
             Assert.DoesNotContain(attendus.Keys, f => File.Exists(Path.Combine(Commun.csDossierOctaveVersLocal, f)));
         }
 
@@ -212,7 +202,7 @@ namespace ZalroVan.Tests
             File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", nom), "nouveau");
 
             string renomme = Path.Combine(Commun.csDossierOctaveVersLocal, Path.GetFileNameWithoutExtension(nom) + "_1.txt");
-            Assert.True(Attend(() => File.Exists(renomme)), "fichier reçu absent");
+            Assert.True(Outils.Attend(() => File.Exists(renomme)), "fichier reçu absent");
             Assert.Equal("nouveau", File.ReadAllText(renomme));
             Assert.Equal("ancien", File.ReadAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom)));
             File.Delete(renomme);

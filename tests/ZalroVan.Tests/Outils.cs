@@ -153,6 +153,16 @@ namespace ZalroVan.Tests
             return prefixe + "_" + Guid.NewGuid().ToString("N").Substring(0, 12) + extension;
         }
 
+        /// <summary>Attend la condition, remplie par un autre fil (tâches de fond, stand-ins).</summary>
+        public static bool Attend(Func<bool> condition, int secondes = 30)
+        {
+            for (var fin = DateTime.Now.AddSeconds(secondes); DateTime.Now < fin; Thread.Sleep(200))
+            {
+                if (condition()) return true;
+            }
+            return condition();
+        }
+
         /// <summary>
         /// Attend la condition en laissant tourner le fil d'interface (messages du canal, boîtes
         /// fermées par Outils) ; à appeler sur ce fil.

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Drawing.Printing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 using ZalroVan.FTP;
@@ -144,8 +142,7 @@ namespace ZalroVan.Tests
             Func<string, string> infobulle = nom => Outils.SurUI(() => Controle<ToolTip>("TOOLTIP").GetToolTip(Controle<PictureBox>(nom)));
 
             // le test tourne en tâche de fond ; son résultat revient par AnalyseConnectivite
-            var chrono = Stopwatch.StartNew();
-            while (!infobulle("PIC_LOGGUE_FTP").StartsWith("Identifié") && chrono.Elapsed < TimeSpan.FromSeconds(30)) Thread.Sleep(200);
+            Outils.Attend(() => infobulle("PIC_LOGGUE_FTP").StartsWith("Identifié"));
 
             Assert.StartsWith("Le serveur FTP est joignable.", infobulle("PIC_CONNECTIVITE_FTP"));
             Assert.StartsWith("Identifié", infobulle("PIC_LOGGUE_FTP"));
@@ -234,9 +231,7 @@ namespace ZalroVan.Tests
             Assert.Empty(textes);
             Assert.True(File.Exists(Commun.csCheminOctaveAssistance), "OctaveAssistance non téléchargé");
             Assert.Equal("OctaveAssistance téléchargé et lancé", Controle<Label>("LIB_ASSISTANCE_OCTAVE").Text);
-            var chrono = Stopwatch.StartNew();
-            while (Outils.Journal("OctaveAssistance.log").Length == avant && chrono.Elapsed < TimeSpan.FromSeconds(10)) Thread.Sleep(200);
-            Assert.True(Outils.Journal("OctaveAssistance.log").Length > avant, "OctaveAssistance non lancé");
+            Assert.True(Outils.Attend(() => Outils.Journal("OctaveAssistance.log").Length > avant, 10), "OctaveAssistance non lancé");
         }
 
         [Fact]
@@ -292,24 +287,14 @@ namespace ZalroVan.Tests
         public void Complements_OuvrentLesInstallationsClickOnce()
         {
             var minion = Outils.Minion;
-            string journal = Path.Combine(Outils.Logs, "ouvertures.log");
-            long debut = File.Exists(journal) ? new FileInfo(journal).Length : 0;
+            int avant = Outils.Journal("ouvertures.log").Length;
 
             Outils.Prive(minion, "btBIRubanExcel_Click", null, null);
             Outils.Prive(minion, "btSuiviTempsOctave_Click", null, null);
 
             // le navigateur (xdg-open du stand-in) tourne à part : on attend ce qu'il a noté
-            Func<string> ouvertures = () =>
-            {
-                if (!File.Exists(journal)) return string.Empty;
-                using (var flux = new FileStream(journal, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-                {
-                    flux.Seek(debut, SeekOrigin.Begin);
-                    return new StreamReader(flux).ReadToEnd();
-                }
-            };
-            var chrono = Stopwatch.StartNew();
-            while (!(ouvertures().Contains(FormMinion.UrlBiRubanExcel) && ouvertures().Contains(FormMinion.UrlGestionTemps)) && chrono.Elapsed < TimeSpan.FromSeconds(10)) Thread.Sleep(200);
+            Func<string> ouvertures = () => Outils.Journal("ouvertures.log").Substring(avant);
+            Outils.Attend(() => ouvertures().Contains(FormMinion.UrlBiRubanExcel) && ouvertures().Contains(FormMinion.UrlGestionTemps), 10);
 
             Assert.Contains("url\t" + FormMinion.UrlBiRubanExcel, ouvertures());
             Assert.Contains("url\t" + FormMinion.UrlGestionTemps, ouvertures());
