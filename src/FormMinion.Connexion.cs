@@ -230,7 +230,8 @@ namespace ZalroVan
             else if (tabParametrage.SelectedTab == tabConnectivite)
             {
                 AccessibiliteWSE();
-                FTP.FTP.AccessibiliteFtp(false);
+                // test identifié si un client est connecté (comme FTP.Client) : ses transferts continuent
+                FTP.FTP.AccessibiliteFtp(!string.IsNullOrEmpty(FTP.FTP.Client));
             }
             else if (tabParametrage.SelectedTab == tabMaintenance && PNL_CACHE_MAINTENANCE.Visible)
             {

@@ -264,8 +264,8 @@ namespace ZalroVan
                 // Affiche le fond du panel de connection
                 SetTextLibErreur(string.Empty);
 
-                // Pour afficher le parametrage minimal de l'ecran
-                Size = new System.Drawing.Size(500, 309);
+                // Pour afficher le parametrage minimal de l'ecran, à l'échelle de la police comme les contrôles (dessinés en 6 x 13)
+                Size = new System.Drawing.Size((int)Math.Round(500 * CurrentAutoScaleDimensions.Width / 6F), (int)Math.Round(309 * CurrentAutoScaleDimensions.Height / 13F));
 
                 // Ajuste les libellé de l'écran
                 LBL_LOGIN_SAAS.Parent    = LBL_SERVEUR_SAAS.Parent;

@@ -345,7 +345,8 @@ namespace ZalroVan
 
         /// <summary>
         /// Double clic : nouveau test du FTP (identifié si un client est connecté), en tâche de fond ;
-        /// AnalyseConnectivite affiche le résultat.
+        /// AnalyseConnectivite affiche le résultat. Une connexion valide est retestée sans être
+        /// défaite, pour ne pas arrêter les transferts.
         /// </summary>
         private void PIC_CONNECTIVITE_FTP_MouseDoubleClick(object sender, MouseEventArgs e)
         {
@@ -355,6 +356,12 @@ namespace ZalroVan
             TOOLTIP.SetToolTip(PIC_LOGGUE_FTP, "Test du serveur FTP en cours.");
             Thread threadTestFtp = new Thread(() =>
             {
+                if (FTP.FTP.FtpStatus == Status.ConnectionValid)
+                {
+                    FTP.FTP.FtpResult oResultat = FTP.FTP.TesteIdentification(FTP.FTP.FtpHost, FTP.FTP.FtpLogin, FTP.FTP.FtpPassword);
+                    AnalyseConnectivite(oResultat.status, oResultat.message);
+                    return;
+                }
                 // Réaffecter le client efface le serveur retenu : la recherche reprend, identifiée si un client est connecté
                 FTP.FTP.Client = FTP.FTP.Client;
                 AnalyseConnectivite(FTP.FTP.FtpStatus, FTP.FTP.FtpMessage);

@@ -148,6 +148,22 @@ namespace ZalroVan.Tests
         }
 
         [Fact]
+        public void NotificationSurvolDeLaCroix_SuspendSaDisparition()
+        {
+            var minuteries = Outils.SurUI(() =>
+            {
+                var notification = new frmNotification { TimeOut = 10, LinkText = "Survol", LabelText = "croix" };
+                notification.Show();
+                Outils.Prive(notification, "plCroix_MouseEnter", null, EventArgs.Empty);
+                var actives = new[] { "Timer1", "Timer2", "Timer3" }.Select(t => Outils.Champ<Timer>(notification, t).Enabled).ToList();
+                notification.Close();
+                return actives;
+            });
+
+            Assert.Equal(new[] { false, false, false }, minuteries);
+        }
+
+        [Fact]
         public void Update_VersionObligatoirePlusRecente_TelechargeEtLanceLeSetup()
         {
             string setup = Path.Combine(Path.GetTempPath(), "ZalroVanSetup.exe");
@@ -190,6 +206,27 @@ namespace ZalroVan.Tests
 
             Assert.True(Outils.Attend(() => attendus.All(a => File.Exists(Path.Combine(a.Value, a.Key)))), "fichiers mal triés");
             Assert.DoesNotContain(attendus.Keys, f => File.Exists(Path.Combine(Commun.csDossierOctaveVersLocal, f)));
+        }
+
+        [Fact]
+        public void OngletConnectiviteEtRetestFtp_LesTransfertsContinuent()
+        {
+            var minion = Connecte();
+            Outils.SurUI(() => Outils.Champ<TabControl>(minion, "tabParametrage").SelectedTab = Outils.Champ<TabPage>(minion, "tabConnectivite"));
+
+            foreach (string geste in new[] { "tabParametrage_Click", "PIC_CONNECTIVITE_FTP_MouseDoubleClick" })
+            {
+                Outils.Prive(minion, geste, null, geste.EndsWith("DoubleClick") ? null : EventArgs.Empty);
+                // un tour des boucles de transfert (2 s) : celles qui s'arrêtent l'ont fait
+                System.Threading.Thread.Sleep(3000);
+                string envoye = Outils.NomUnique("envoi_" + geste, ".txt"), recu = Outils.NomUnique("recu_" + geste, ".txt");
+                File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, envoye), "envoi");
+                File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", recu), "recu");
+
+                Assert.True(Outils.Attend(() => File.Exists(Path.Combine(Outils.RacineFtp, "LocalVersOctave", envoye))), "fichier non envoyé après " + geste);
+                Assert.True(Outils.Attend(() => File.Exists(Path.Combine(Commun.csDossierOctaveVersLocal, recu))), "fichier non reçu après " + geste);
+            }
+            Assert.Equal(Status.ConnectionValid, FTP.FTP.FtpStatus);
         }
 
         [Fact]

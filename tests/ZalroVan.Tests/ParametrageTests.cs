@@ -133,7 +133,7 @@ namespace ZalroVan.Tests
         public void Connectivite_DoubleClicRetesteLeFtpEtLesImagesSuivent()
         {
             var minion = Outils.Minion;
-            // client connecté comme après BT_CONNECT_Click, puis un test anonyme (onglet Connectivité, nouvelle fenêtre)
+            // client connecté comme après BT_CONNECT_Click, puis un test anonyme (constructeur d'une nouvelle fenêtre)
             Outils.SurUI(() => FTP.FTP.Client = ConfigResident.NomSociete);
             FTP.FTP.AccessibiliteFtp(false);
             Assert.Equal(Status.HostValid, FTP.FTP.FtpStatus);
