@@ -14,8 +14,9 @@
 #  - copie stubs/saas/ZalroVan.config en /Octave/ZalroVan.config s'il n'existe pas, et installe
 #    dans /Octave les programmes que lance le résident (PrintToOpos, PrintPDF, OctaveAssistance,
 #    Octave3CX), pris dans stubs/telechargements ;
-#  - démarre cupsd avec une imprimante et un télécopieur, le serveur FTP (pyftpdlib), le stand-in
-#    SaaS (stubs/saas/serveur.py), le pair TSE et le TPE (socat + stubs/tpe/pair_tpe.py).
+#  - démarre cupsd avec une imprimante et un télécopieur, le serveur FTP (pyftpdlib, un compte par
+#    compte de stubs/saas/comptes.json), le stand-in SaaS (stubs/saas/serveur.py), le pair TSE et le
+#    TPE (socat + stubs/tpe/pair_tpe.py).
 # Journaux, fichiers pid et données des stand-ins : $ZALROVAN_STUBS_LOGS (/tmp/zalrovan-stubs).
 
 set -u
@@ -117,11 +118,17 @@ installe()
     mkdir -p "$(dirname "$2")"
     cmp -s "$1" "$2" || install -m "${3:-755}" "$1" "$2"
 }
-# Les programmes téléchargés puis lancés (UpdateApp, OctaveAssistance, PrintPDF), servis au téléchargement.
+# Les programmes téléchargés puis lancés (UpdateApp, OctaveAssistance, PrintPDF, PrintToOpos), servis au
+# téléchargement : construit_programme NOM SOURCE (dans stubs/programmes).
+construit_programme()
+{
+    [ "$TELECHARGEMENTS/$1.exe" -nt "$STUBS/programmes/$2" ] \
+        || mcs -out:"$TELECHARGEMENTS/$1.exe" "$STUBS/programmes/$2" >> "$DOSSIER/mcs.out" 2>&1 || ECHEC=1
+}
 for PROGRAMME in ZalroVanSetup OctaveAssistance PrintPDF; do
-    [ "$TELECHARGEMENTS/$PROGRAMME.exe" -nt "$STUBS/programmes/ProgrammeJournalise.cs" ] \
-        || mcs -out:"$TELECHARGEMENTS/$PROGRAMME.exe" "$STUBS/programmes/ProgrammeJournalise.cs" >> "$DOSSIER/mcs.out" 2>&1 || ECHEC=1
+    construit_programme "$PROGRAMME" ProgrammeJournalise.cs
 done
+construit_programme PrintToOpos PrintToOpos.cs
 mkdir -p "$OCTAVE"
 [ -f "$OCTAVE/ZalroVan.config" ] || { [ -f "$STUBS/saas/ZalroVan.config" ] && cp "$STUBS/saas/ZalroVan.config" "$OCTAVE/ZalroVan.config"; }
 installe "$TELECHARGEMENTS/PrintToOpos.exe" "$OCTAVE/PrintToOpos/PrintToOpos.exe"
@@ -146,46 +153,11 @@ done
 lpstat -d 2>/dev/null | grep -q Imprimante_Octave || lpadmin -d Imprimante_Octave >> "$DOSSIER/cupsd.out" 2>&1
 
 # --- Serveur FTP ----------------------------------------------------------------------------
-# Le compte est celui de /Octave/ZalroVan.config ; un mot de passe déjà crypté (#OCT#) par le
-# résident est repris en clair des données du stand-in SaaS (comptes.json, ZalroVan.config).
+# Un compte par compte du stand-in SaaS (comptes.json), quel que soit le login de /Octave/ZalroVan.config.
 mkdir -p "$DOSSIER/ftp/LocalVersOctave" "$DOSSIER/ftp/OctaveVersLocal" "$DOSSIER/ftp/OctaveVersLocalSurDemande"
-IFS=$'\t' read -r FTP_LOGIN FTP_MOTDEPASSE < <(/usr/bin/python3 - "$OCTAVE/ZalroVan.config" "$STUBS/saas/comptes.json" "$STUBS/saas/ZalroVan.config" <<'EOF'
-import json
-import sys
-import xml.etree.ElementTree as ET
-
-
-def reglages(chemin):
-    try:
-        return {e.get('key'): e.get('value') or '' for e in ET.parse(chemin).getroot().iter('add')}
-    except (OSError, ET.ParseError):
-        return {}
-
-
-config, comptes, exemple = sys.argv[1:4]
-login = reglages(config).get('LoginSaas', '')
-motdepasse = reglages(config).get('PasswordSaas', '')
-if motdepasse.startswith('#OCT#'):
-    motdepasse = ''
-    try:
-        with open(comptes, encoding='utf-8') as fichier:
-            for compte in json.load(fichier).get('comptes', []):
-                if compte.get('login') == login:
-                    motdepasse = compte.get('motDePasse', '')
-    except (OSError, ValueError):
-        pass
-    if not motdepasse and reglages(exemple).get('LoginSaas') == login:
-        motdepasse = reglages(exemple).get('PasswordSaas', '')
-print('%s\t%s' % (login, motdepasse))
-EOF
-)
-if [ -n "$FTP_LOGIN" ] && [ -n "$FTP_MOTDEPASSE" ]; then
-    demarre ftp pyftpdlib /usr/bin/python3 -m pyftpdlib -i 127.0.0.1 -p 21 -u "$FTP_LOGIN" -P "$FTP_MOTDEPASSE" -d "$DOSSIER/ftp" -w \
-        && attend_port 21 ftp
-else
-    echo "ftp : pas de compte dans $OCTAVE/ZalroVan.config, serveur non démarré" >&2
-    ECHEC=1
-fi
+demarre ftp serveur_ftp.py /usr/bin/python3 "$STUBS/ftp/serveur_ftp.py" --comptes "$STUBS/saas/comptes.json" \
+    --racine "$DOSSIER/ftp" --adresse 127.0.0.1 --port 21 \
+    && attend_port 21 ftp
 
 # --- Stand-in SaaS (services web, téléchargements) ------------------------------------------
 if [ -f "$STUBS/saas/serveur.py" ]; then

@@ -28,6 +28,6 @@ arrete tpe pair_tpe.py
 arrete tpe_socat socat
 arrete tse pair_tse.py
 arrete saas serveur.py
-arrete ftp pyftpdlib
+arrete ftp serveur_ftp.py
 arrete cupsd cupsd
 exit 0

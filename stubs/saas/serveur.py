@@ -20,8 +20,10 @@ chaque requête). Ce que le résident envoie (imprimantes, adresse MAC, fin et k
 journal d'erreurs, statistiques, maintenance...) est écrit dans le journal (--log), un objet JSON
 par ligne : date, service, operation, parametres, reponse.
 
-Le contrôle de licence (ConnexionSaas.AutoriseConnexion) refuse toujours : "NOOK;accès;utilisateurs
-connectés...", "IP" ou "BASE_INTROUVABLE" selon le compte, "ERROR" pour un login inconnu ; jamais "OK".
+Le contrôle de licence (ConnexionSaas.AutoriseConnexion) refuse toujours, quoi que contienne le fichier
+de comptes : "IP" ou "BASE_INTROUVABLE" quand le champ "refus" du compte le dit, sinon (champ "NOOK",
+absent ou de toute autre valeur) "NOOK;accès;utilisateurs connectés..." ; "ERROR" pour un login
+inconnu ; jamais "OK". Un champ absent du compte n'y fait pas échouer l'appel, ni DonneServeurTseV2.
 La clé personnelle temporelle est une clé signée (HMAC) dérivée de la chaîne cryptée reçue ; les
 autres opérations n'acceptent que les clés émises ainsi.
 
@@ -74,8 +76,8 @@ def donnees():
 def compte(login):
     """Le compte dont le login est donné (sans tenir compte de la casse), ou None."""
     login = (login or "").strip().lower()
-    for c in donnees()["comptes"]:
-        if c["login"].lower() == login:
+    for c in donnees().get("comptes", []):
+        if str(c.get("login", "")).lower() == login:
             return c
     return None
 
@@ -273,19 +275,19 @@ def op_DonneServeurTseV2(p):
     if c is None:
         return [("DonneServeurTseV2Result", Complexe([("csErreur", "UTILISATEUR_INTROUVABLE")]))]
     return [("DonneServeurTseV2Result", Complexe([
-        ("csTsePrincipal", c["tsePrincipal"]),
-        ("csTseSecondaire", c["tseSecondaire"]),
-        ("csSqlPrincipal", c["sqlPrincipal"]),
-        ("csSqlSecondaire", c["sqlSecondaire"]),
-        ("nNbAccesBase", c["nbAccesBase"]),
-        ("nNbAccesSupplementaire", c["nbAccesSupplementaire"]),
-        ("nNbAccesGroupeSaas", c["nbAccesGroupeSaas"]),
-        ("nNbAccesGroupeSaasConnecte", len(c["utilisateursConnectes"])),
-        ("csNomGroupeSaas", c["groupeSaas"]),
+        ("csTsePrincipal", c.get("tsePrincipal", "")),
+        ("csTseSecondaire", c.get("tseSecondaire", "")),
+        ("csSqlPrincipal", c.get("sqlPrincipal", "")),
+        ("csSqlSecondaire", c.get("sqlSecondaire", "")),
+        ("nNbAccesBase", entier(c.get("nbAccesBase"))),
+        ("nNbAccesSupplementaire", entier(c.get("nbAccesSupplementaire"))),
+        ("nNbAccesGroupeSaas", entier(c.get("nbAccesGroupeSaas"))),
+        ("nNbAccesGroupeSaasConnecte", len(c.get("utilisateursConnectes") or [])),
+        ("csNomGroupeSaas", c.get("groupeSaas", "")),
         ("csErreur", ""),
-        ("isActiveTraceContinue", c["traceContinue"]),
-        ("isAfficheErreurPingPong", c["afficheErreurPingPong"]),
-        ("delaiErreurPingPong", c["delaiErreurPingPong"]),
+        ("isActiveTraceContinue", bool(c.get("traceContinue"))),
+        ("isAfficheErreurPingPong", bool(c.get("afficheErreurPingPong"))),
+        ("delaiErreurPingPong", entier(c.get("delaiErreurPingPong"))),
     ]))]
 
 
@@ -464,10 +466,11 @@ def op_AutoriseConnexion(p):
     c = compte(p.get("vWindowsUser"))
     if c is None:
         reponse = "ERROR"
-    elif c["refus"] == "NOOK":
-        reponse = ";".join(["NOOK", str(c["nbAccesBase"] + c["nbAccesSupplementaire"])] + c["utilisateursConnectes"])
-    else:
+    elif c.get("refus") in ("IP", "BASE_INTROUVABLE"):
         reponse = c["refus"]
+    else:
+        acces = entier(c.get("nbAccesBase")) + entier(c.get("nbAccesSupplementaire"))
+        reponse = ";".join(["NOOK", str(acces)] + [str(u) for u in c.get("utilisateursConnectes") or []])
     return [("AutoriseConnexionResult", reponse)]
 
 
