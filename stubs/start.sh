@@ -30,7 +30,7 @@ PORT_TSE=3389
 PORT_TPE=/dev/ttyTPE
 ECHEC=0
 
-mkdir -p "$DOSSIER/lib" "$DOSSIER/tls" "$DOSSIER/ftp"
+mkdir -p "$DOSSIER/lib" "$DOSSIER/tls" "$DOSSIER/ftp" "$TELECHARGEMENTS"
 
 # Lance une commande détachée, sa sortie dans NOM.out et son pid dans NOM.pid, sauf si le
 # processus de NOM.pid tourne encore (reconnu à MARQUE dans sa ligne de commande).
@@ -118,17 +118,20 @@ installe()
     mkdir -p "$(dirname "$2")"
     cmp -s "$1" "$2" || install -m "${3:-755}" "$1" "$2"
 }
-# Les programmes téléchargés puis lancés (UpdateApp, OctaveAssistance, PrintPDF, PrintToOpos), servis au
-# téléchargement : construit_programme NOM SOURCE (dans stubs/programmes).
+# Les programmes téléchargés puis lancés (UpdateApp, OctaveAssistance, PrintPDF, PrintToOpos, Octave3CX
+# et sa bibliothèque), servis au téléchargement : construit_programme NOM SOURCE [OPTIONS DE mcs]
+# (SOURCE dans stubs/programmes).
 construit_programme()
 {
     [ "$TELECHARGEMENTS/$1.exe" -nt "$STUBS/programmes/$2" ] \
-        || mcs -out:"$TELECHARGEMENTS/$1.exe" "$STUBS/programmes/$2" >> "$DOSSIER/mcs.out" 2>&1 || ECHEC=1
+        || mcs -out:"$TELECHARGEMENTS/$1.exe" "${@:3}" "$STUBS/programmes/$2" >> "$DOSSIER/mcs.out" 2>&1 || ECHEC=1
 }
 for PROGRAMME in ZalroVanSetup OctaveAssistance PrintPDF; do
     construit_programme "$PROGRAMME" ProgrammeJournalise.cs
 done
 construit_programme PrintToOpos PrintToOpos.cs
+construit_programme Octave3CX Octave3CX.cs
+construit_programme MyPhoneCRMIntegration MyPhoneCRMIntegration.cs -target:library
 mkdir -p "$OCTAVE"
 [ -f "$OCTAVE/ZalroVan.config" ] || { [ -f "$STUBS/saas/ZalroVan.config" ] && cp "$STUBS/saas/ZalroVan.config" "$OCTAVE/ZalroVan.config"; }
 installe "$TELECHARGEMENTS/PrintToOpos.exe" "$OCTAVE/PrintToOpos/PrintToOpos.exe"

@@ -497,6 +497,9 @@ namespace ZalroVan.Tests
             ConfigResident.Telephonie_Prestataire = "3cx";
             var tse = OuvreSession();
             string numero = "01" + new Random().Next(10000000, 99999999);
+            // Octave3CX.exe vieux de plus de 15 jours : l'appel passe par son retéléchargement (sans bit
+            // d'exécution). Mono prend pour date de création la plus ancienne des dates du fichier.
+            File.SetLastWriteTime(ZalroVan.Telephonie.Octave3CX.CheminOctave3CXExe, DateTime.Now.AddDays(-30));
             try
             {
                 Assert.True(Envoie("ComposerNumero;" + numero, () => Outils.Journal("Octave3CX.log").Contains("\tAPPEL\t" + numero), out List<string> textes), Outils.Journal("Octave3CX.log"));
