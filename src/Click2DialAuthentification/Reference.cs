@@ -18,7 +18,7 @@ namespace ZalroVan.Click2DialAuthentification {
         private bool useDefaultCredentialsSetExplicitly;
         
         public andrexenwebservicesuserauthService() {
-            this.Url = "http://ws.andrexen.com/0001/services/user/service_auth.php";
+            this.Url = "https://ws.andrexen.com/0001/services/user/service_auth.php";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

@@ -16,7 +16,7 @@ namespace ZalroVan.Click2DialPhone {
         private bool useDefaultCredentialsSetExplicitly;
         
         public andrexenwebservicesuserdialService() {
-            this.Url = "http://ws.andrexen.com/0001/services/user/service_dial.php";
+            this.Url = "https://ws.andrexen.com/0001/services/user/service_dial.php";
             if ((this.IsLocalFileSystemWebService(this.Url) == true)) {
                 this.UseDefaultCredentials = true;
                 this.useDefaultCredentialsSetExplicitly = false;

@@ -47,7 +47,7 @@ namespace ZalroVan.Telephonie
         {
             if (Check_Octave3CX())
             {
-                MakeCall(numero);
+                MakeCall(numero)?.Dispose();
                 return true;
             }
             else
@@ -87,6 +87,9 @@ namespace ZalroVan.Telephonie
             {
                 var result = Processus.MakeDownload(string.Format(FormMinion.UrlDownloadGenerique , fileName), toUpdate);
                 Trace.WriteTrace(string.Format("Téléchargement {0} : {1} => {2} - {3}", fileName, (result == HttpStatusCode.OK ? "OK" : "KO"), (int)result, result.ToString()));
+                // téléchargement en échec : le fichier installé est gardé
+                if (result != HttpStatusCode.OK)
+                    return;
             }
 
             File.Delete(filePath);

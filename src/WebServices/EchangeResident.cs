@@ -60,6 +60,7 @@ namespace ZalroVan.WebServices
                 string HostToTest = string.Empty;
                 Plateforme lPlateforme = ConfigurationResident.ConfigResident.Plateforme;
                 HostToTest = "https://wse.vendor.example";
+                rHostToTest = HostToTest;
                 Stopwatch lStopWatch = new Stopwatch();
 
                 int lNbHTTPFaits = 0;
@@ -76,9 +77,17 @@ namespace ZalroVan.WebServices
                     //On met dans l'appel un numéro pour être sûr que cela ne soit pas en cache chez le fournisseur ou chez des tiers
                     HttpWebRequest lHttpRq = (HttpWebRequest)System.Net.WebRequest.Create(HostToTest + "/?Test=" + lNbHTTPFaits.ToString());
                     lHttpRq.CachePolicy = new RequestCachePolicy(RequestCacheLevel.NoCacheNoStore);
-                    using (HttpWebResponse lHttpRs = (HttpWebResponse)lHttpRq.GetResponse())
+                    try
                     {
-                        lHttpRs.GetResponseStream();
+                        using (HttpWebResponse lHttpRs = (HttpWebResponse)lHttpRq.GetResponse())
+                        {
+                            lHttpRs.GetResponseStream();
+                        }
+                    }
+                    catch (WebException)
+                    {
+                        // requête perdue : comptée dans le pourcentage de perte
+                        continue;
                     }
                     lStopWatch.Stop();
                     if (lStopWatch.ElapsedMilliseconds < lHTTPMin)
@@ -157,8 +166,9 @@ namespace ZalroVan.WebServices
                 string HostToTest = string.Empty;
                 if ((ConfigurationResident.ConfigResident.Plateforme == Plateforme.SAAS04))
                     HostToTest = "auth01-04.saas04.example";
+                rHostToTest = HostToTest;
 
-                Ping lPing = new Ping();
+                using Ping lPing = new Ping();
                 PingOptions lOptions = new PingOptions();
 
                 // Use the default Ttl value which is 128,

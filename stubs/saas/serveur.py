@@ -18,7 +18,7 @@ Il tient lieu des hôtes que le résident appelle en HTTP(S) :
 Chaque réponse est calculée à partir de la requête et du fichier de comptes (comptes.json, relu à
 chaque requête). Ce que le résident envoie (imprimantes, adresse MAC, fin et kill de session,
 journal d'erreurs, statistiques, maintenance...) est écrit dans le journal (--log), un objet JSON
-par ligne : date, service, operation, parametres, reponse.
+par ligne : date, service, operation, parametres, reponse, https (requête reçue chiffrée ou non).
 
 Le contrôle de licence (ConnexionSaas.AutoriseConnexion) refuse toujours, quoi que contienne le fichier
 de comptes : "IP" ou "BASE_INTROUVABLE" quand le champ "refus" du compte le dit, sinon (champ "NOOK",
@@ -94,13 +94,14 @@ def comptes_societe(nom):
     return trouves
 
 
-def journal(service, operation, parametres, reponse):
+def journal(service, operation, parametres, reponse, https=None):
     ligne = json.dumps({
         "date": datetime.datetime.now().isoformat(timespec="seconds"),
         "service": service,
         "operation": operation,
         "parametres": parametres,
         "reponse": reponse,
+        "https": https,
     }, ensure_ascii=False, default=str)
     with VERROU_JOURNAL:
         with open(PARAMS.log, "a", encoding="utf-8") as f:
@@ -633,11 +634,11 @@ class Gestionnaire(BaseHTTPRequestHandler):
                 raise FauteSoap("Opération inconnue : %s" % operation)
             resultats = operations[operation](parametres)
         except FauteSoap as faute:
-            journal(nom_service, operation, parametres, {"faute": str(faute)})
+            journal(nom_service, operation, parametres, {"faute": str(faute)}, isinstance(self.connection, ssl.SSLSocket))
             corps = ("<soap:Fault><faultcode>%s</faultcode><faultstring>%s</faultstring><detail /></soap:Fault>"
                      % (faute.code, html.escape(str(faute), quote=False)))
             return self.repond(500, enveloppe(corps), "text/xml; charset=utf-8")
-        journal(nom_service, operation, parametres, {n: resume(v) for n, v in resultats})
+        journal(nom_service, operation, parametres, {n: resume(v) for n, v in resultats}, isinstance(self.connection, ssl.SSLSocket))
         if rpc:
             valeurs = "".join('<%s xsi:type="xsd:string">%s</%s>' % (n, texte(v), n) for n, v in resultats)
             corps = '<ns1:%sResponse xmlns:ns1="%s">%s</ns1:%sResponse>' % (operation, ns, valeurs, operation)

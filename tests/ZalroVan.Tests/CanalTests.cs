@@ -490,8 +490,10 @@ namespace ZalroVan.Tests
             }
         }
 
-        [Fact]
-        public void ComposerNumero_3CX_LanceOctave3CX()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ComposerNumero_3CX_LanceOctave3CX(bool telechargementServi)
         {
             string prestataire = ConfigResident.Telephonie_Prestataire;
             ConfigResident.Telephonie_Prestataire = "3cx";
@@ -500,6 +502,9 @@ namespace ZalroVan.Tests
             // Octave3CX.exe vieux de plus de 15 jours : l'appel passe par son retéléchargement (sans bit
             // d'exécution). Mono prend pour date de création la plus ancienne des dates du fichier.
             File.SetLastWriteTime(ZalroVan.Telephonie.Octave3CX.CheminOctave3CXExe, DateTime.Now.AddDays(-30));
+            // Téléchargement en échec (fichier absent du serveur) : l'Octave3CX.exe installé sert à l'appel.
+            string servi = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "..", "stubs", "telechargements", "downloads.example", "support", "downloads", "Octave3CX.exe");
+            if (!telechargementServi) File.Move(servi, servi + ".absent");
             try
             {
                 Assert.True(Envoie("ComposerNumero;" + numero, () => Outils.Journal("Octave3CX.log").Contains("\tAPPEL\t" + numero), out List<string> textes), Outils.Journal("Octave3CX.log"));
@@ -507,6 +512,7 @@ namespace ZalroVan.Tests
             }
             finally
             {
+                if (!telechargementServi) File.Move(servi + ".absent", servi);
                 FermeSession(tse);
                 ConfigResident.Telephonie_Prestataire = prestataire;
             }
@@ -524,6 +530,10 @@ namespace ZalroVan.Tests
             {
                 Assert.True(Envoie("ComposerNumero;" + numero, () => JournalSaas().Skip(debut).Any(l => Appel(l, "dial", "\"number\": \"" + numero + "\"")), out List<string> textes));
                 Assert.Empty(textes);
+                // identifiants et jeton ne passent que chiffrés
+                var appels = JournalSaas().Skip(debut).ToList();
+                Assert.Contains(appels, l => Appel(l, "auth", "\"https\": true"));
+                Assert.Contains(appels, l => Appel(l, "dial", "\"number\": \"" + numero + "\"", "\"https\": true"));
             }
             finally
             {
