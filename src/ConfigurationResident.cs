@@ -6,8 +6,8 @@ namespace ZalroVan
 {
     /// <summary>
     /// Settings of the client kept in the appSettings section of the configuration file at
-    /// Commun.csCheminFichierAppConfig. Every getter loads the file on first use and every setter
-    /// writes the whole section back at once.
+    /// Commun.csCheminFichierAppConfig. The file is loaded when the instance is created and every
+    /// setter writes the whole section back at once.
     /// </summary>
     public class ConfigurationResident
     {
@@ -34,6 +34,7 @@ namespace ZalroVan
             _smartSizing = false;
             _passiveTransfer = true;
             _alwaysOnTop = false;
+            Load();
         }
         #endregion
 
@@ -117,6 +118,7 @@ namespace ZalroVan
                 _Click2Dial_NomSociete = GetSettingString("Click2Dial_NomSociete", ref rAppSettingsSection);
                 _Click2Dial_NumeroPoste = GetSettingString("Click2Dial_NumeroPoste", ref rAppSettingsSection);
                 _Click2Dial_MotDePasse = GetSettingString("Click2Dial_MotDePasse", ref rAppSettingsSection);
+                if (_Click2Dial_MotDePasse.StartsWith("#OCT#")) _Click2Dial_MotDePasse = DecryptChaine(_Click2Dial_MotDePasse);
 
                 _activeTraceLog = GetSettingBool("ActiveTraceLog", ref rAppSettingsSection);
                 // Resolution and colour depth are not read from the file: every load resets them
@@ -133,8 +135,8 @@ namespace ZalroVan
         }
         private void Save()
         {
-            // Nothing is written before the first Load, so a setter called before any getter
-            // leaves the file untouched.
+            // Nothing is written before the first Load, which the constructor makes, so a setter
+            // never writes over values not yet read.
             if (_isInitialise)
             {
                 try
@@ -144,6 +146,8 @@ namespace ZalroVan
                     System.Configuration.Configuration _config = System.Configuration.ConfigurationManager.OpenMappedExeConfiguration(_configFile, System.Configuration.ConfigurationUserLevel.None);
 
                     AppSettingsSection rAppSettingsSection = (AppSettingsSection)_config.GetSection("appSettings");
+                    // Une section protégée dans le fichier y est réécrite protégée, par le même fournisseur.
+                    ProtectedConfigurationProvider fournisseurProtection = rAppSettingsSection.SectionInformation.ProtectionProvider;
                     if (rAppSettingsSection.SectionInformation.IsProtected) { rAppSettingsSection.SectionInformation.UnprotectSection(); }
 
                     if (!_motDePasse.StartsWith("#OCT#")) _motDePasse = EncryptChaine(_motDePasse);
@@ -180,9 +184,10 @@ namespace ZalroVan
                         SetSettingString("Telephonie_Prestataire", _Telephonie_Prestataire, ref rAppSettingsSection);
                         SetSettingString("Click2Dial_NomSociete", _Click2Dial_NomSociete, ref rAppSettingsSection);
                         SetSettingString("Click2Dial_NumeroPoste", _Click2Dial_NumeroPoste, ref rAppSettingsSection);
-                        SetSettingString("Click2Dial_MotDePasse", _Click2Dial_MotDePasse, ref rAppSettingsSection);
+                        SetSettingString("Click2Dial_MotDePasse", EncryptChaine(_Click2Dial_MotDePasse), ref rAppSettingsSection);
                     }
 
+                    if (fournisseurProtection != null) { rAppSettingsSection.SectionInformation.ProtectSection(fournisseurProtection.Name); }
                     // ForceSave together with ConfigurationSaveMode.Full makes every key of the
                     // section be written, even ones that did not change.
                     rAppSettingsSection.SectionInformation.ForceSave = true;

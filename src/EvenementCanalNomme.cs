@@ -54,7 +54,7 @@ namespace ZalroVan
             }
             catch (Exception ex)
             {
-                Result = ex.Message;
+                Result = "ERREUR " + ex.Message;
             }
             return Result;
         }
@@ -175,7 +175,7 @@ namespace ZalroVan
 
             Trace.WriteTrace("Evenement OPOS");
             string[] csPeripherique = csListeArguments[0].Split(new string[] { "_" }, StringSplitOptions.RemoveEmptyEntries);
-            string[] csListeCommandeAvecParametre = csListeArguments[1].Split(new string[] { ";" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] csListeCommandeAvecParametre = csListeArguments[1].Split(new string[] { ";" }, 2, StringSplitOptions.RemoveEmptyEntries);
 
             //Imprimante OPOS QUELCONQUE
             string csDeviceName = csPeripherique[1];
@@ -557,14 +557,14 @@ namespace ZalroVan
 
                 if (csDernierePhraseAfficheur != mAffichage)
                 {
-                    csDernierePhraseAfficheur = mAffichage;
-
                     string Resultat = PrintToOpos("Affiche", csDeviceName, mAffichage);
                     if (!string.IsNullOrEmpty(Resultat) && Resultat.StartsWith("ERREUR"))
                     {
                         Trace.WriteTrace("Erreur OPOS : " + Resultat);
                         throw new Exception(Resultat);
                     }
+
+                    csDernierePhraseAfficheur = mAffichage;
                 }
             }
             catch (Exception Ex)

@@ -93,15 +93,15 @@ namespace ZalroVan
                 {
                     LogErreurConnue(vKeyErreur, "TIMEOUT", vWindowsUser);
                 }
-                else if (vCommentaire.ToLower().Contains("550".ToLower()))
+                else if (vCommentaire.ToLower().Contains("(550)".ToLower()))
                 {
                     LogErreurConnue(vKeyErreur, "550", vWindowsUser);
                 }
-                else if (vCommentaire.ToLower().Contains("530".ToLower()))
+                else if (vCommentaire.ToLower().Contains("(530)".ToLower()))
                 {
                     LogErreurConnue(vKeyErreur, "530", vWindowsUser);
                 }
-                else if (vCommentaire.ToLower().Contains("227".ToLower()))
+                else if (vCommentaire.ToLower().Contains("(227)".ToLower()))
                 {
                     LogErreurConnue(vKeyErreur, "227", vWindowsUser);
                 }
@@ -188,7 +188,7 @@ namespace ZalroVan
                                 // failure on one line does not stop the others.
                                 if (sLogsErreursLigneChamps.Length == 5)
                                 {
-                                    String sWindowsUser = sLogsErreursLigneChamps[0];
+                                    String sWindowsUser = sLogsErreursLigneChamps[0].Trim();
                                     String sKeyErreur = sLogsErreursLigneChamps[1];
                                     DateTime dtDateDebut = DateStringToDateTime(sLogsErreursLigneChamps[2]);
                                     DateTime dtDateFin = DateStringToDateTime(sLogsErreursLigneChamps[3]);
@@ -213,7 +213,8 @@ namespace ZalroVan
             }
         }
         /// <summary>
-        /// Turns each counter file into a journal entry: the key becomes "C_key(type)", the file
+        /// Turns each counter file into a journal entry: the key becomes "C_key(type)", the key
+        /// shortened so that the whole fits in the 30 characters kept by AjoutJournalErreur; the file
         /// times give the start and end dates, and the comment is the count. The file is deleted
         /// once the entry is added.
         /// </summary>
@@ -233,7 +234,7 @@ namespace ZalroVan
                             // The split limit of 3 keeps any '_' in the Windows login inside the
                             // last part.
                             string[] splitName = oFileInfo.Name.Replace(".log", "").Split(new char[] { '_' }, 3);// KeyErreur, TypeErreur, WindowsLogin
-                            AjoutJournalErreur(splitName[2], "C_" + splitName[0] + "(" + splitName[1] + ")", oFileInfo.CreationTime, oFileInfo.LastWriteTime, fileContent);
+                            AjoutJournalErreur(splitName[2], "C_" + splitName[0].Substring(0, Math.Max(0, Math.Min(splitName[0].Length, 26 - splitName[1].Length))) + "(" + splitName[1] + ")", oFileInfo.CreationTime, oFileInfo.LastWriteTime, fileContent);
                             System.IO.File.Delete(oFileInfo.FullName);
                         }
                         catch { }

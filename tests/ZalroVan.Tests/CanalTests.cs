@@ -261,6 +261,7 @@ namespace ZalroVan.Tests
 
         [Theory]
         [InlineData("Opos_OCTAVETICKET;Print;Ticket {0}", "ImprimeTicket OCTAVETICKET\nTicket {0}\n")]
+        [InlineData("Opos_OCTAVETICKET;Print;Ticket {0};Total 12,50", "ImprimeTicket OCTAVETICKET\nTicket {0};Total 12,50\n")]
         [InlineData("Opos_OCTAVETICKET;PrintCheque;Vingt euros {0}", "ImprimeCheque OCTAVETICKET\nVingt euros {0}\n")]
         [InlineData("Opos_OCTAVETIROIR;OuvreTiroir;{0}", "OuvreTiroir OCTAVETIROIR\n{0}\n")]
         [InlineData("Opos_OCTAVEAFFICHEUR;Affiche;Total {0}\\r\\n12,50 EUR", "Affiche OCTAVEAFFICHEUR\n|Total {0}        |\n|12,50 EUR           |\n")]

@@ -56,12 +56,15 @@ namespace ZalroVan.Tests
             Assert.Equal("ftpresident.hosting04.example", hotes);
         }
 
-        [Fact]
-        public void JournalErreur_EstEnvoyeAuSuiviQuiRepondPong()
+        [Theory]
+        [InlineData("")]
+        // Des chiffres d'un numéro de ligne ne sont pas un code FTP : l'erreur est journalisée et envoyée
+        [InlineData(" ligne 1550")]
+        public void JournalErreur_EstEnvoyeAuSuiviQuiRepondPong(string suite)
         {
             Assert.Equal("PONG", Commun.WseSuivi.Ping());
-            // Un commentaire sans chiffres : "550", "530" ou "227" en feraient une erreur connue, seulement comptée
-            string commentaire = "Journal WebServicesTests " + new string(Guid.NewGuid().ToString("N").Select(c => char.IsDigit(c) ? (char)('g' + c - '0') : c).ToArray());
+            // Un identifiant sans chiffres : un code FTP, "(550)", "(530)" ou "(227)", en ferait une erreur connue, seulement comptée
+            string commentaire = "Journal WebServicesTests " + new string(Guid.NewGuid().ToString("N").Select(c => char.IsDigit(c) ? (char)('g' + c - '0') : c).ToArray()) + suite;
             Directory.CreateDirectory(Commun.csCheminOctaveLogs);
             Type journal = typeof(Commun).Assembly.GetType("ZalroVan.JournalErreurResident");
 
@@ -94,18 +97,23 @@ namespace ZalroVan.Tests
         }
 
         [Fact]
-        public void MotDePasse_EstCrypteDansLeFichierEtRelu()
+        public void MotsDePasse_SontCryptesDansLeFichierEtRelus()
         {
-            // Le mot de passe actuel est réécrit tel quel : le fichier partagé par les autres tests garde sa valeur
+            // Les mots de passe actuels sont réécrits tels quels : le fichier partagé par les autres tests garde leur valeur
             var configuration = new ConfigurationResident();
             string motDePasse = configuration.MotDePasse;
+            string motDePasseTelephonie = configuration.Click2Dial_MotDePasse;
             configuration.EnregistreMotDePasse = true;
 
             configuration.MotDePasse = motDePasse;
+            configuration.Click2Dial_MotDePasse = motDePasseTelephonie;
 
             string fichier = File.ReadAllText(Commun.csCheminFichierAppConfig);
             Assert.Contains("key=\"PasswordSaas\" value=\"#OCT#", fichier);
+            // login de téléphonie (.octave) : son mot de passe est écrit, crypté lui aussi
+            Assert.Contains("key=\"Click2Dial_MotDePasse\" value=\"#OCT#", fichier);
             Assert.Equal(motDePasse, new ConfigurationResident().MotDePasse);
+            Assert.Equal(motDePasseTelephonie, new ConfigurationResident().Click2Dial_MotDePasse);
         }
     }
 }
