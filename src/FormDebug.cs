@@ -71,7 +71,10 @@ namespace ZalroVan
         {
             try
             {
-                Processus.MakeDownloadAsync(FormMinion.UrlAssistance, Commun.csCheminOctaveAssistance, wc_DownloadFileCompleted);
+                if (!Processus.MakeDownloadAsync(FormMinion.UrlAssistance, Commun.csCheminOctaveAssistance, wc_DownloadFileCompleted))
+                {
+                    MessageBox.Show("Le téléchargement de OctaveAssistance n'a pas pu démarrer.", "Erreur de téléchargement", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
             }
             catch
             {
@@ -158,8 +161,9 @@ namespace ZalroVan
                     tbTrace.Text = sr.ReadToEnd();
                 }
             }
-            catch
+            catch (Exception exc)
             {
+                MessageBox.Show(exc.Message, "Erreur", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

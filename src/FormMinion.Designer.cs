@@ -291,8 +291,8 @@ namespace ZalroVan
                 MouseMove += new System.Windows.Forms.MouseEventHandler(TranspWin_MouseMove);
                 MouseDown += new System.Windows.Forms.MouseEventHandler(TranspWin_MouseDown);
                 MouseUp   += new System.Windows.Forms.MouseEventHandler(TranspWin_MouseUp);
-                Left       = System.Windows.Forms.Screen.GetWorkingArea(this).Width - Width ;
-                Top        = System.Windows.Forms.Screen.GetWorkingArea(this).Height - Height;
+                Left       = System.Windows.Forms.Screen.GetWorkingArea(this).Right - Width ;
+                Top        = System.Windows.Forms.Screen.GetWorkingArea(this).Bottom - Height;
 
                 // on récupère les infos de connexion 
                 ZE_DOMAINE_SAAS.Text       = ConfigResident.Domaine ;

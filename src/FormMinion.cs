@@ -119,8 +119,9 @@ namespace ZalroVan
 
             try
             {
-                if ((oFrmTse != null) && (!CHK_KILL_SESSION.Checked))
+                if (oFrmTse != null)
                 {
+                    oFrmTse.Disposed -= oFrmTse_FormClosing;
                     oFrmTse.Dispose();
                     oFrmTse = null;
                 }
@@ -269,10 +270,12 @@ namespace ZalroVan
                 {
                     LIB_ASSISTANCE_OCTAVE.Text = "Téléchargement de OctaveAssistance... Patientez";
                     Uri url = new Uri(@UrlAssistance);
-                    var myWebClient = new WebClient();
-                    myWebClient.DownloadProgressChanged += wc_DownloadProgressChanged;
+                    using (var myWebClient = new WebClient())
+                    {
+                        myWebClient.DownloadProgressChanged += wc_DownloadProgressChanged;
 
-                    myWebClient.DownloadFile(url, csSonTemp);
+                        myWebClient.DownloadFile(url, csSonTemp);
+                    }
                 }
                 catch { }
             }
@@ -653,10 +656,11 @@ namespace ZalroVan
                 catch (Exception ex)
                 {
                     JournalErreurResident.AjoutJournalErreur(ConfigurationResident.ConfigResident.Identifiant, "ERREUR", DateTime.Now, DateTime.Now, ex.ToString());
+                    MessageBox.Show(ex.Message, "Connexion impossible", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
-                    if (oFrmTse == null)
+                    if ((oFrmTse == null) || (!oFrmTse.IsConnected))
                     {
                         SaisieFormulaire(true);
                         BT_CONNECT.Text = csConnect;

@@ -133,7 +133,7 @@ namespace ZalroVan
         [System.ComponentModel.Category("Behavior")]
         [System.ComponentModel.Description("Temps d'affichage de la notification en seconde.")]
         [System.ComponentModel.DefaultValue(10)]
-        public int TimeOut { get; set; }
+        public int TimeOut { get; set; } = 10;
 
         [System.ComponentModel.Category("Link")]
         public string LinkText
@@ -162,12 +162,16 @@ namespace ZalroVan
         private System.Windows.Forms.Panel panel2;
         private System.Windows.Forms.Panel panel1;
 
+        //image de la croix hors survol
+        private System.Drawing.Image imageCroix;
+
         /// <summary>
         /// Constructeur de la class frmNotification
         /// </summary>
         public frmNotification()
         {
             InitializeComponent();
+            imageCroix = plCroix.BackgroundImage;
         }
 
         private void frmNotification_Load(object sender, System.EventArgs e)
@@ -191,8 +195,8 @@ namespace ZalroVan
             if (!this.DesignMode)
             {
                 //determine le coté d'ou s'affiche la notification
-                this.Left = System.Windows.Forms.SystemInformation.WorkingArea.Width - this.Width - 3;
-                this.Top = System.Windows.Forms.SystemInformation.WorkingArea.Height - this.Height - 3;
+                this.Left = System.Windows.Forms.SystemInformation.WorkingArea.Right - this.Width - 3;
+                this.Top = System.Windows.Forms.SystemInformation.WorkingArea.Bottom - this.Height - 3;
 
                 //appele la fonction timer1 qui fait apparaitre et disparaitre la notification
                 this.Timer1.Start();
@@ -217,6 +221,7 @@ namespace ZalroVan
             e.Graphics.DrawLine(lign, 0, panel1.Height - 1, panel1.Width - 1, panel1.Height - 1);
             e.Graphics.DrawLine(lign, panel1.Width - 1, 0, panel1.Width - 1, panel1.Height);
             Lgrad.Dispose();
+            lign.Dispose();
         }
 
 
@@ -246,6 +251,7 @@ namespace ZalroVan
             e.Graphics.DrawLine(lign, plHaut.Width - 1, 0, plHaut.Width - 1, plHaut.Height);
 
             Lgrad.Dispose();
+            lign.Dispose();
         }
 
         private void pctGrip_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -308,6 +314,7 @@ namespace ZalroVan
             {
                 // 0.9 matches the opacity at which the fade-in stops, so the resting look is the
                 // same before and after a hover.
+                plCroix.BackgroundImage = imageCroix;
                 Opacity = 0.9;
                 // Ticks come at the default Timer interval of 100 ms, so TimeOut * 10 ticks is
                 // TimeOut seconds; a TimeOut of 10 gives 100 ticks. Leaving the pointer restarts
@@ -576,6 +583,7 @@ namespace ZalroVan
             this.Controls.Add(this.plCroix);
             this.Controls.Add(this.plHaut);
             this.Controls.Add(this.panel2);
+            this.Controls.Add(this.panel1);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.MinimumSize = new System.Drawing.Size(259, 61);
             this.Name = "frmNotification";

@@ -38,6 +38,7 @@ namespace ZalroVan.Notification
                     wwFrmNotification.TimedOut    += wwFrmNotification_TimedOut;
                     wwFrmNotification.BringToFront();
                     wwFrmNotification.ShowDialog();
+                    wwFrmNotification.Dispose();
                 }
             }
             catch (Exception ex)

@@ -97,10 +97,11 @@ namespace ZalroVan.Tests
 
         /// <summary>
         /// ConnectTse comme BT_CONNECT_Click l'appelle, avec les serveurs donnés, 800x600 en 8 bits et
-        /// seules les imprimantes données cochées ; donne la session ouverte (FormMinion.oFrmTse), les
-        /// textes des boîtes et de quoi remettre la fenêtre principale comme avant.
+        /// seules les imprimantes données cochées, « Réinitialiser ma session » cochée sauf demande ; donne
+        /// la session ouverte (FormMinion.oFrmTse), les textes des boîtes et de quoi remettre la fenêtre
+        /// principale comme avant.
         /// </summary>
-        private static frmTse ConnectTse(string serveur, string secours, string[] imprimantes, out List<string> textes, out Action remetEnEtat)
+        private static frmTse ConnectTse(string serveur, string secours, string[] imprimantes, out List<string> textes, out Action remetEnEtat, bool reinitialise = true)
         {
             var minion = Outils.Minion;
             Action remise = null;
@@ -134,8 +135,8 @@ namespace ZalroVan.Tests
                 resolution.Value = 2;
                 couleur.Value = 1;
                 pleinEcran.Checked = false;
-                // la fin de la session laisse la fenêtre principale ouverte
-                garde.Checked = true;
+                // cochée, la fin de la session laisse la fenêtre principale ouverte
+                garde.Checked = reinitialise;
                 foreach (int i in cochees) liste.SetItemChecked(i, false);
                 foreach (string imprimante in imprimantes) liste.SetItemChecked(liste.Items.Add(imprimante), true);
 
@@ -210,6 +211,38 @@ namespace ZalroVan.Tests
             finally
             {
                 OublieConnectTse(tse, remetEnEtat, multiComptes);
+            }
+        }
+
+        [Fact]
+        public void ConnectTse_SessionPrecedente_EstFermeeSansFermerLeResident()
+        {
+            string multiComptes = ConfigResident.MultiComptes;
+            var minion = Outils.Minion;
+            var sessions = new List<frmTse>();
+            Action remetEnEtat = null;
+            try
+            {
+                // « Réinitialiser ma session » cochée : la session précédente, connectée
+                sessions.Add(ConnectTse("auth01.saas04.example", "auth02.saas04.example", new string[0], out _, out remetEnEtat));
+                Assert.True(sessions[0].IsConnected);
+                sessions.Add(ConnectTse("auth01.saas04.example", "auth02.saas04.example", new string[0], out _, out _));
+                Assert.True(sessions[0].IsDisposed);
+                Assert.True(sessions[1].IsConnected);
+
+                // non cochée : la session précédente, en échec sur les deux serveurs
+                sessions.Add(ConnectTse(string.Empty, string.Empty, new string[0], out _, out _, false));
+                Assert.False(sessions[2].IsConnected);
+                sessions.Add(ConnectTse("auth01.saas04.example", "auth02.saas04.example", new string[0], out _, out _, false));
+                Assert.True(sessions[2].IsDisposed);
+                Assert.False(minion.IsDisposed);
+                Assert.True(sessions[3].IsConnected);
+            }
+            finally
+            {
+                Outils.SurUI(() => Outils.Champ<CheckBox>(minion, "CHK_KILL_SESSION").Checked = true);
+                sessions.ForEach(FermeSession);
+                OublieConnectTse(null, remetEnEtat, multiComptes);
             }
         }
 

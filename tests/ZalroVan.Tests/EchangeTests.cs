@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -161,6 +162,34 @@ namespace ZalroVan.Tests
             });
 
             Assert.Equal(new[] { false, false, false }, minuteries);
+        }
+
+        [Fact]
+        public void Notification_SansDelaiDonne_ResteAfficheeSurSonFondBorde()
+        {
+            var etat = Outils.SurUI(() =>
+            {
+                var notification = new frmNotification { LinkText = "Délai", LabelText = "par défaut" };
+                notification.Show();
+                // fin de l'apparition, en une seconde environ
+                Outils.Pompe(() => !Outils.Champ<Timer>(notification, "Timer1").Enabled, 5);
+                using (var point = new Bitmap(1, 1))
+                {
+                    // bord gauche du fond, sous le bandeau du haut
+                    using (var graphique = Graphics.FromImage(point))
+                    {
+                        graphique.CopyFromScreen(notification.PointToScreen(new Point(0, 50)), Point.Empty, new Size(1, 1));
+                    }
+                    // puis deux secondes du délai par défaut
+                    Outils.Pompe(() => false, 2);
+                    bool affichee = !notification.IsDisposed;
+                    if (affichee) notification.Close();
+                    return new { Affichee = affichee, Bord = point.GetPixel(0, 0).ToArgb() };
+                }
+            });
+
+            Assert.True(etat.Affichee);
+            Assert.Equal(Color.FromArgb(0, 0, 128).ToArgb(), etat.Bord);
         }
 
         [Fact]
