@@ -48,8 +48,8 @@ namespace ZalroVan
             // property setters, so the Etat rules below apply from construction.
             wwNomFichier = vNomFichier;
             DateDebutTransfert = vDateDebutTransfert;
-            // wwEtat is still null here, so only "EnAttente" or "Terminé" take effect; "EnCours"
-            // or any other value leaves Etat null and Ordre at 0.
+            // wwEtat est encore null ici : "EnAttente", "EnCours" et "Terminé" sont pris ; toute
+            // autre valeur laisse Etat null et Ordre à 0.
             Etat = vEtat;
         }
 
@@ -117,11 +117,11 @@ namespace ZalroVan
             }
             set
             {
-                // Move to "EnCours" only from "EnAttente". This also resets Ordre to 0 and stamps
-                // the start time, overwriting the date given to the constructor.
+                // Passage à "EnCours" depuis "EnAttente" ou sans état (construction). Ordre repasse
+                // à 0 et l'heure de début est celle du passage, à la place de la date du constructeur.
                 if (value == "EnCours")
                 {
-                    if (wwEtat == "EnAttente")
+                    if (wwEtat == "EnAttente" || wwEtat == null)
                     {
                         wwEtat = value;
                         wwOrdre = 0;

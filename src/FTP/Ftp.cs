@@ -67,6 +67,7 @@ namespace ZalroVan.FTP
                         }
                         using (NetworkStream stream = tcpClient.GetStream())
                         {
+                            stream.ReadTimeout = Timeout;
                             using (StreamReader streamReader = new StreamReader(stream))
                             {
                                 if (string.IsNullOrEmpty(reponse))
@@ -137,8 +138,8 @@ namespace ZalroVan.FTP
                     (statusCode == 0 ?
                     Status.HostInvalid :
                     (statusCode / 100 < 3 ?
-                    (statusCode / 100 > 2 ? Status.CredentialInvalid : Status.HostValid) :
-                    Status.Undefined));
+                    Status.HostValid :
+                    (statusCode / 100 == 5 ? Status.CredentialInvalid : Status.Undefined)));
                 message = items[1];
             }
             catch
@@ -198,7 +199,10 @@ namespace ZalroVan.FTP
             try
             {
                 string vRetour = csPath.Substring(csPath.LastIndexOf("\\") + 1);
-                vRetour = vRetour.Substring(0, vRetour.LastIndexOf("."));
+                if (vRetour.LastIndexOf(".") > 0)
+                {
+                    vRetour = vRetour.Substring(0, vRetour.LastIndexOf("."));
+                }
                 return vRetour;
             }
             catch (Exception)
@@ -244,7 +248,7 @@ namespace ZalroVan.FTP
                 lock (verrou)
                 {
                     // on détrousse l'ancien serveur FTP valide
-                    if (string.IsNullOrEmpty(FtpHost))
+                    if (!string.IsNullOrEmpty(FtpHost))
                     {
                         FtpHost = string.Empty;
                         FtpStatus = Status.Undefined;
@@ -258,7 +262,16 @@ namespace ZalroVan.FTP
                         string auxFtpHost = string.Empty;
                         Dictionary<string, string> dictionaryDeJeDeHasher=new Dictionary<string,string>(4);
 
-                        string[] auxFtpHosts = Commun.WseEchangeResident.DonneFtpPourUtilisateur(Commun.KeyPersonnelleTemporelle, "." + ftpName).Split(new char[] { '|' });
+                        string[] auxFtpHosts = null;
+                        try
+                        {
+                            auxFtpHosts = Commun.WseEchangeResident.DonneFtpPourUtilisateur(Commun.KeyPersonnelleTemporelle, "." + ftpName).Split(new char[] { '|' });
+                        }
+                        catch (Exception ex)
+                        {
+                            // sans réponse du service, le serveur par défaut est tout de même essayé
+                            JournalErreurResident.AjoutJournalErreur(ConfigResident.Identifiant, "FTP DonneFtpPourUtilisateur", DateTime.Now, DateTime.Now, ex.ToString());
+                        }
                         for (int i = 0; auxFtpHosts != null && i < auxFtpHosts.Length; i++)
                         {
                             auxFtpHost = auxFtpHosts[i].Trim().ToLower();

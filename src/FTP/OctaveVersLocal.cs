@@ -68,7 +68,13 @@ namespace ZalroVan.FTP
                     {
                         if (e.ToString().Contains("550"))
                         {
-                            FtpFactory.MakeDirectory(Flux.OctaveVersLocal, uri);
+                            try
+                            {
+                                FtpFactory.MakeDirectory(Flux.OctaveVersLocal, uri);
+                            }
+                            catch
+                            {
+                            }
                         }
                         else
                         {

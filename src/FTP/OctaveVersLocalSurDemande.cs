@@ -53,8 +53,9 @@ namespace ZalroVan.FTP
                             File.Move(sDossierFichier, linkedFile);
                             FormFichierLie formFichierLie = new FormFichierLie(linkedFilePath, ConfigResident.Identifiant);
                         }
-                        catch
+                        catch (Exception Err)
                         {
+                            JournalErreurResident.AjoutJournalErreur(ConfigResident.Identifiant, "OctaveVersLocalSurDemande.OuvreFichierLie", DateTime.Now, DateTime.Now, Commun.wwFTPHote + " " + Err.ToString());
                         }
                     }
                     else

@@ -34,9 +34,9 @@ namespace ZalroVan.FTP
 
         public void Start()
         {
-            try
+            while (FTP.FtpStatus == Status.ConnectionValid) //on ne fait pas le start si la connexion FTP n'est pas valide
             {
-            	while (FTP.FtpStatus == Status.ConnectionValid) //on ne fait pas le start si la connexion FTP n'est pas valide
+                try
                 {
                     Thread.Sleep(1000);
                     Trace.WriteTrace("Déclenchement timer UploadFichiers");
@@ -112,11 +112,12 @@ namespace ZalroVan.FTP
                     }
                     OnTraceChanged(vTraceUpLoad);
                 }
-            }
-            catch (Exception ex)
-            {
-                if (!Commun.wwArretDuResidentEnCours)
-                    JournalErreurResident.AjoutJournalErreur(ConfigResident.Identifiant, "UploadFichiers.Start", DateTime.Now, DateTime.Now, FTP.FtpHost + " " +  ex.ToString());
+                catch (Exception ex)
+                {
+                    // erreur d'un passage (fichier en cours verrouillé...) : le suivant reprend
+                    if (!Commun.wwArretDuResidentEnCours)
+                        JournalErreurResident.AjoutJournalErreur(ConfigResident.Identifiant, "UploadFichiers.Start", DateTime.Now, DateTime.Now, FTP.FtpHost + " " +  ex.ToString());
+                }
             }
         }
 

@@ -1,9 +1,11 @@
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using Xunit;
 using ZalroVan.FTP;
+using ZalroVan.WSE.Resident.Resident04;
 using static ZalroVan.ConfigurationResident;
 
 namespace ZalroVan.Tests
@@ -42,12 +44,51 @@ namespace ZalroVan.Tests
         }
 
         [Fact]
-        public void TesteIdentification_230ConnexionValide_220HoteValide()
+        public void TesteIdentification_230ConnexionValide_220HoteValide_530Refusee_SansAccueilInjoignable()
         {
             string hote = string.Format("ftpresident.hosting{0:00}.example", (int)ConfigResident.Plateforme);
 
             Assert.Equal(Status.ConnectionValid, FTP.FTP.TesteIdentification(hote, ConfigResident.Identifiant, ConfigResident.MotDePasse).status);
             Assert.Equal(Status.HostValid, FTP.FTP.TesteIdentification(hote, string.Empty, string.Empty).status);
+            Assert.Equal(Status.CredentialInvalid, FTP.FTP.TesteIdentification(hote, ConfigResident.Identifiant, "MotDePasseFaux").status);
+            // serveur qui accepte la connexion sans rien envoyer : le stand-in HTTP du SaaS attend sa requête
+            var sansAccueil = Task.Run(() => FTP.FTP.TesteIdentification("wse.vendor.example:80", string.Empty, string.Empty));
+            Assert.True(sansAccueil.Wait(30000), "TesteIdentification attend l'accueil sans fin");
+            Assert.Equal(Status.HostInvalid, sansAccueil.Result.status);
+        }
+
+        [Fact]
+        public void AccessibiliteFtp_SansServeurDuCompte_EssaieLeServeurParDefaut()
+        {
+            string parDefaut = string.Format("ftpresident.hosting{0:00}.example", (int)ConfigResident.Plateforme);
+            var service = Outils.Champ<TSManager>(Commun.WseEchangeResident, "mEchangeResident04");
+            string url = service.Url, identifiant = ConfigResident.Identifiant, motDePasse = ConfigResident.MotDePasse;
+            try
+            {
+                // service de recherche du serveur de l'utilisateur injoignable
+                service.Url = url.Replace("wse.vendor.example", "wse-absent.vendor.example");
+                Outils.SurUI(() => FTP.FTP.Client = ConfigResident.NomSociete);
+                Assert.Equal(Status.ConnectionValid, FTP.FTP.FtpStatus);
+                Assert.Equal(parDefaut, FTP.FTP.FtpHost);
+                service.Url = url;
+
+                // serveur propre à la société hors service (comptes.json), puis identifiants changés
+                ConfigResident.Identifiant = "accueil.horizon";
+                ConfigResident.MotDePasse = "Horizon.2025";
+                Outils.SurUI(() => FTP.FTP.Client = ConfigResident.NomSociete);
+                Assert.Equal(Status.ConnectionValid, FTP.FTP.FtpStatus);
+                ConfigResident.MotDePasse = "Horizon.Ancien";
+                FTP.FTP.AccessibiliteFtp(true);
+                Assert.Equal(Status.CredentialInvalid, FTP.FTP.FtpStatus);
+                Assert.Equal(parDefaut, FTP.FTP.FtpHost);
+            }
+            finally
+            {
+                service.Url = url;
+                ConfigResident.Identifiant = identifiant;
+                ConfigResident.MotDePasse = motDePasse;
+                Outils.SurUI(() => FTP.FTP.Client = ConfigResident.NomSociete);
+            }
         }
     }
 }

@@ -47,13 +47,25 @@ namespace ZalroVan.Tests
         }
 
         [Fact]
-        public void UploadFichiers_AfficheLaListeDansTbTrace()
+        public void UploadFichiers_AfficheLaListeDansTbTrace_MemeApresUnFichierEnCoursVerrouille()
         {
             var minion = Connecte();
+            Func<string> trace = () => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text);
             string nom = Outils.NomUnique("liste", ".txt");
             File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, nom), "liste");
 
-            Assert.True(Outils.Attend(() => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text).Contains(nom + " (Terminé)")));
+            Assert.True(Outils.Attend(() => trace().Contains(nom + " (Terminé)")));
+
+            // le fichier de l'envoi en cours reste ouvert par son rédacteur le temps d'un passage du suivi
+            string enCours = Path.Combine(Commun.csCheminOctave, "UploadEnCours.txt");
+            File.WriteAllText(enCours, nom);
+            using (new FileStream(enCours, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) System.Threading.Thread.Sleep(2500);
+            File.Delete(enCours);
+            string suivant = Outils.NomUnique("liste", ".txt");
+            File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, suivant), "liste");
+
+            Assert.True(Outils.Attend(() => trace().Contains(suivant + " (Terminé)")));
+            Assert.Contains(nom + " (Terminé)", trace());
         }
 
         [Fact]
@@ -233,17 +245,20 @@ namespace ZalroVan.Tests
         public void FichierRecuDejaPresent_PrendUnNomUnique()
         {
             Connecte();
-            string nom = Outils.NomUnique("doublon", ".txt");
-            File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom), "ancien");
+            foreach (string extension in new[] { ".txt", string.Empty })
+            {
+                string nom = Outils.NomUnique("doublon", extension);
+                File.WriteAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom), "ancien");
 
-            File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", nom), "nouveau");
+                File.WriteAllText(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", nom), "nouveau");
 
-            string renomme = Path.Combine(Commun.csDossierOctaveVersLocal, Path.GetFileNameWithoutExtension(nom) + "_1.txt");
-            Assert.True(Outils.Attend(() => File.Exists(renomme)), "fichier reçu absent");
-            Assert.Equal("nouveau", File.ReadAllText(renomme));
-            Assert.Equal("ancien", File.ReadAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom)));
-            File.Delete(renomme);
-            File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom));
+                string renomme = Path.Combine(Commun.csDossierOctaveVersLocal, Path.GetFileNameWithoutExtension(nom) + "_1" + extension);
+                Assert.True(Outils.Attend(() => File.Exists(renomme)), "fichier reçu absent : " + nom);
+                Assert.Equal("nouveau", File.ReadAllText(renomme));
+                Assert.Equal("ancien", File.ReadAllText(Path.Combine(Commun.csDossierOctaveVersLocal, nom)));
+                File.Delete(renomme);
+                File.Delete(Path.Combine(Commun.csDossierOctaveVersLocal, nom));
+            }
         }
 
         [Theory]
