@@ -756,7 +756,7 @@ namespace ZalroVan
         {
 
             DirectoryInfo DI = new DirectoryInfo(csDirectory);
-            long GetFolderSizeRet = 0;
+            long nTailleDossier = 0;
 
             // Counts only the files directly in the folder. Subfolders are not included.
             foreach (FileInfo vFile in DI.GetFiles())
@@ -769,7 +769,7 @@ namespace ZalroVan
 
                     try
                     {
-                        GetFolderSizeRet += vFile.Length;
+                        nTailleDossier += vFile.Length;
                     }
                     catch
                     {
@@ -778,7 +778,7 @@ namespace ZalroVan
 
             }
 
-            return GetFolderSizeRet;
+            return nTailleDossier;
 
         }
 

@@ -623,13 +623,13 @@ namespace ZalroVan
 				//
 				// Liberation des composants
 				//
-				foreach (System.ComponentModel.Component toto in components.Components)
+				foreach (System.ComponentModel.Component composant in components.Components)
 				{
-					if ( toto is NotifyIcon )
+					if ( composant is NotifyIcon )
 					{
-						( ( NotifyIcon ) toto ).Visible = false ;
-						toto.Dispose () ;
-						components.Remove ( toto ) ;
+						( ( NotifyIcon ) composant ).Visible = false ;
+						composant.Dispose () ;
+						components.Remove ( composant ) ;
 					}
 				}
 			}

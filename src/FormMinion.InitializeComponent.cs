@@ -1592,7 +1592,7 @@ namespace ZalroVan
             this.btReduireMinion.Image = global::ZalroVan.Properties.Resources.down;
             this.btReduireMinion.Location = new System.Drawing.Point(475, 5);
             this.btReduireMinion.Margin = new System.Windows.Forms.Padding(0);
-            this.btReduireMinion.Name = "button2";
+            this.btReduireMinion.Name = "btReduireMinion";
             this.btReduireMinion.Size = new System.Drawing.Size(20, 20);
             this.btReduireMinion.TabIndex = 68;
             this.btReduireMinion.UseVisualStyleBackColor = false;

@@ -121,13 +121,13 @@ namespace ZalroVan
             {
                 if (oFrmTse != null)
                 {
-                    oFrmTse.Disposed -= oFrmTse_FormClosing;
+                    oFrmTse.Disposed -= oFrmTse_Disposed;
                     oFrmTse.Dispose();
                     oFrmTse = null;
                 }
 
                 oFrmTse = new frmTse();
-                oFrmTse.Disposed += oFrmTse_FormClosing; ;
+                oFrmTse.Disposed += oFrmTse_Disposed; ;
 
                 try
                 {
@@ -238,7 +238,7 @@ namespace ZalroVan
 
         #region Events sur le form Minion
 
-        private void oFrmTse_FormClosing(object sender, EventArgs e)
+        private void oFrmTse_Disposed(object sender, EventArgs e)
         {
             try
             {
@@ -261,10 +261,10 @@ namespace ZalroVan
         /// </summary>
         private void BT_ASSISTANCE_OCTAVE_Click(object sender, EventArgs e)
         {
-            string csSon = Commun.csCheminOctaveAssistance;
-            string csSonTemp = Path.Combine(Path.GetTempPath(), Path.GetFileName(csSon));
+            string csAssistance = Commun.csCheminOctaveAssistance;
+            string csAssistanceTemp = Path.Combine(Path.GetTempPath(), Path.GetFileName(csAssistance));
 
-            if ((!File.Exists(csSon)) || (new FileInfo(csSon).CreationTime.AddDays(15) < DateTime.Now))
+            if ((!File.Exists(csAssistance)) || (new FileInfo(csAssistance).CreationTime.AddDays(15) < DateTime.Now))
             {
                 try
                 {
@@ -274,7 +274,7 @@ namespace ZalroVan
                     {
                         myWebClient.DownloadProgressChanged += wc_DownloadProgressChanged;
 
-                        myWebClient.DownloadFile(url, csSonTemp);
+                        myWebClient.DownloadFile(url, csAssistanceTemp);
                     }
                 }
                 catch { }
@@ -282,17 +282,17 @@ namespace ZalroVan
 
             try
             {
-                if (File.Exists(csSonTemp))
-                    File.Delete(csSon);
+                if (File.Exists(csAssistanceTemp))
+                    File.Delete(csAssistance);
             }
             catch { }
 
             bool isLance = false;
-            if (File.Exists(csSon))
+            if (File.Exists(csAssistance))
             {
                 try
                 {
-                    Processus.MakeBackgroundCall(csSon, null, false);
+                    Processus.MakeBackgroundCall(csAssistance, null, false);
                     isLance = true;
                 }
                 catch (Exception ex)
@@ -301,11 +301,11 @@ namespace ZalroVan
                 }
             }
 
-            if (!isLance && File.Exists(csSonTemp))
+            if (!isLance && File.Exists(csAssistanceTemp))
             {
                 try
                 {
-                    File.Move(csSonTemp, csSon);
+                    File.Move(csAssistanceTemp, csAssistance);
 
                     wc_DownloadFileCompleted(null, null);
                 }

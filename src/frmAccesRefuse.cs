@@ -15,7 +15,7 @@ namespace ZalroVan
             label2.Text = "Vous n'avez pas l'autorisation de vous connecter depuis cet endroit." + Environment.NewLine + "Un mail vient d'être envoyé aux interlocuteurs privilégiés afin de les avertir.";
         }
 
-        private void panel1_MouseClick(object sender, MouseEventArgs e)
+        private void lbl_Quitter_MouseClick(object sender, MouseEventArgs e)
         {
             this.Close();
         }

@@ -69,7 +69,7 @@ namespace ZalroVan
             this.lbl_Quitter.TabIndex = 7;
             this.lbl_Quitter.Text = "Quitter";
             this.lbl_Quitter.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            this.lbl_Quitter.MouseClick += new System.Windows.Forms.MouseEventHandler(this.panel1_MouseClick);
+            this.lbl_Quitter.MouseClick += new System.Windows.Forms.MouseEventHandler(this.lbl_Quitter_MouseClick);
             // 
             // frmBesoinLicence
             // 

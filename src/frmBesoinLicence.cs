@@ -49,7 +49,7 @@ namespace ZalroVan
             label2.Text = _message + _listePersonneConnectee + Environment.NewLine + _mailEnvoyeInterlocuteurPrivilegie;
         }
 
-        private void panel1_MouseClick(object sender, MouseEventArgs e)
+        private void lbl_Quitter_MouseClick(object sender, MouseEventArgs e)
         {
             this.Close();
         }

@@ -260,7 +260,7 @@ namespace ZalroVan.FTP
                     {
                         // d'abord celui de DonneFtpPourUtilisateur (qui gère une redondance personnalisée par module par utilisateur voire par matériel)
                         string auxFtpHost = string.Empty;
-                        Dictionary<string, string> dictionaryDeJeDeHasher=new Dictionary<string,string>(4);
+                        Dictionary<string, string> dictionaryFtpHosts=new Dictionary<string,string>(4);
 
                         string[] auxFtpHosts = null;
                         try
@@ -275,22 +275,22 @@ namespace ZalroVan.FTP
                         for (int i = 0; auxFtpHosts != null && i < auxFtpHosts.Length; i++)
                         {
                             auxFtpHost = auxFtpHosts[i].Trim().ToLower();
-                            if (!string.IsNullOrEmpty(auxFtpHost) && !dictionaryDeJeDeHasher.ContainsKey(auxFtpHost))
+                            if (!string.IsNullOrEmpty(auxFtpHost) && !dictionaryFtpHosts.ContainsKey(auxFtpHost))
                             {
                                 // la valeur est pour les traces de l'ordre
-                                dictionaryDeJeDeHasher.Add(auxFtpHost, i == 0 ? "Principal" : "Secondaire");
+                                dictionaryFtpHosts.Add(auxFtpHost, i == 0 ? "Principal" : "Secondaire");
                             }
                         }
 
                         // second serveur celui du serveur face au client
                         auxFtpHost = string.Format("ftpresident.hosting{0:00}.example", (int)ConfigResident.Plateforme);
-                        if (!string.IsNullOrEmpty(auxFtpHost) && !dictionaryDeJeDeHasher.ContainsKey(auxFtpHost))
+                        if (!string.IsNullOrEmpty(auxFtpHost) && !dictionaryFtpHosts.ContainsKey(auxFtpHost))
                         {
-                            dictionaryDeJeDeHasher.Add(auxFtpHost, "Defaut");
+                            dictionaryFtpHosts.Add(auxFtpHost, "Defaut");
                         }
 
                         // enfin on balaye les serveurs dans l'ordre jusqu'au premier hôte retenu
-                        foreach (KeyValuePair<string, string> ftpHostDico in dictionaryDeJeDeHasher)
+                        foreach (KeyValuePair<string, string> ftpHostDico in dictionaryFtpHosts)
                         {
                             string message = Identification(ftpHostDico.Key, withAuthentication ? ConfigResident.Identifiant : string.Empty, withAuthentication ? ConfigResident.MotDePasse : string.Empty);
                             if (!(FtpStatus == Status.ConnectionValid) && withAuthentication)

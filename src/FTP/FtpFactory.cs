@@ -123,13 +123,13 @@ namespace ZalroVan.FTP
             using (FileStream writer = new FileStream(sCheminLocal, FileMode.Create))
             {
                 byte[] buffer = new byte[2000];
-                int totalSize = 0;
+                int bytesRead = 0;
                 do
                 {
-                    totalSize = responseStream.Read(buffer, 0, buffer.Length);
-                    writer.Write(buffer, 0, totalSize);
+                    bytesRead = responseStream.Read(buffer, 0, buffer.Length);
+                    writer.Write(buffer, 0, bytesRead);
                     writer.Flush();
-                } while (totalSize != 0);
+                } while (bytesRead != 0);
                 return true;
             }
         }

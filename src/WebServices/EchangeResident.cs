@@ -361,20 +361,20 @@ namespace ZalroVan.WebServices
             EchangeResident.ParametreAcces2 Retour = new EchangeResident.ParametreAcces2();
             if ((ConfigurationResident.ConfigResident.Plateforme == Plateforme.SAAS04))
             {
-                ZalroVan.WSE.Resident.Resident04.ParametreAcces2 lDataSet = mEchangeResident04.DonneServeurTseV2(vKeyPersonnelleTemporelle, csLogin);
-                Retour.csTsePrincipal = lDataSet.csTsePrincipal;
-                Retour.csTseSecondaire = lDataSet.csTseSecondaire;
-                Retour.csSqlPrincipal = lDataSet.csSqlPrincipal;
-                Retour.csSqlSecondaire = lDataSet.csSqlSecondaire;
-                Retour.nNbAccesBase = lDataSet.nNbAccesBase;
-                Retour.nNbAccesSupplementaire = lDataSet.nNbAccesSupplementaire;
-                Retour.nNbAccesGroupeSaas = lDataSet.nNbAccesGroupeSaas;
-                Retour.nNbAccesGroupeSaasConnecte = lDataSet.nNbAccesGroupeSaasConnecte;
-                Retour.csNomGroupeSaas = lDataSet.csNomGroupeSaas;
-                Retour.csErreur = lDataSet.csErreur;
-                Retour.isActiveTraceContinue = lDataSet.isActiveTraceContinue;
-                Retour.isAfficheErreurPingPong = lDataSet.isAfficheErreurPingPong;
-                Retour.delaiErreurPingPong = lDataSet.delaiErreurPingPong;
+                ZalroVan.WSE.Resident.Resident04.ParametreAcces2 lParametreAcces = mEchangeResident04.DonneServeurTseV2(vKeyPersonnelleTemporelle, csLogin);
+                Retour.csTsePrincipal = lParametreAcces.csTsePrincipal;
+                Retour.csTseSecondaire = lParametreAcces.csTseSecondaire;
+                Retour.csSqlPrincipal = lParametreAcces.csSqlPrincipal;
+                Retour.csSqlSecondaire = lParametreAcces.csSqlSecondaire;
+                Retour.nNbAccesBase = lParametreAcces.nNbAccesBase;
+                Retour.nNbAccesSupplementaire = lParametreAcces.nNbAccesSupplementaire;
+                Retour.nNbAccesGroupeSaas = lParametreAcces.nNbAccesGroupeSaas;
+                Retour.nNbAccesGroupeSaasConnecte = lParametreAcces.nNbAccesGroupeSaasConnecte;
+                Retour.csNomGroupeSaas = lParametreAcces.csNomGroupeSaas;
+                Retour.csErreur = lParametreAcces.csErreur;
+                Retour.isActiveTraceContinue = lParametreAcces.isActiveTraceContinue;
+                Retour.isAfficheErreurPingPong = lParametreAcces.isAfficheErreurPingPong;
+                Retour.delaiErreurPingPong = lParametreAcces.delaiErreurPingPong;
             }
 
             return Retour;
