@@ -16,7 +16,7 @@ namespace ZalroVan.FTP
                 request.Credentials = FTP.NetworkCredential;
                 request.Method = WebRequestMethods.Ftp.DeleteFile;
                 request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.DeleteFile.ToString(), Commun.wwCompteurFtp);
-                request.ServicePoint.ConnectionLimit = 10;
+                request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
                 request.KeepAlive = true;
                 request.UsePassive = ConfigResident.PassiveTransfer;
                 request.UseBinary = false;
@@ -61,7 +61,7 @@ namespace ZalroVan.FTP
             request.Method = WebRequestMethods.Ftp.UploadFile;
             request.UsePassive = ConfigResident.PassiveTransfer;
             request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.UploadFile.ToString(), Commun.wwCompteurFtp);
-            request.ServicePoint.ConnectionLimit = 10;
+            request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
 
             // open the stream to send the request file
@@ -77,7 +77,7 @@ namespace ZalroVan.FTP
             request.Credentials = FTP.NetworkCredential;
             request.Method = WebRequestMethods.Ftp.DownloadFile;
             request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.DownloadFile.ToString(), Commun.wwCompteurFtp);
-            request.ServicePoint.ConnectionLimit = 10;
+            request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
             request.UsePassive = ConfigResident.PassiveTransfer;
             request.UseBinary = false;
@@ -148,7 +148,7 @@ namespace ZalroVan.FTP
             request.Credentials = FTP.NetworkCredential;
             request.Method = WebRequestMethods.Ftp.ListDirectory;
             request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.ListDirectory.ToString(), Commun.wwCompteurFtp);
-            request.ServicePoint.ConnectionLimit = 10;
+            request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
             request.UsePassive = ConfigResident.PassiveTransfer;
             request.UseBinary = false;
@@ -170,7 +170,7 @@ namespace ZalroVan.FTP
             request.Credentials = FTP.NetworkCredential;
             request.Method = WebRequestMethods.Ftp.MakeDirectory;
             request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.MakeDirectory.ToString(), Commun.wwCompteurFtp);
-            request.ServicePoint.ConnectionLimit = 10;
+            request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
             request.UsePassive = ConfigResident.PassiveTransfer;
             request.UseBinary = false;
