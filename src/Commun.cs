@@ -871,7 +871,6 @@ namespace ZalroVan
                         
                         // Line numbers are 0 when no debugging symbols are available.
                         nNumLigne = vSF.GetFileLineNumber();
-                        int nNumColonne = vSF.GetFileColumnNumber();
 
                     }
                     else

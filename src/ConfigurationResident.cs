@@ -44,7 +44,7 @@ namespace ZalroVan
             // A missing key is added with an empty value so the next Save writes it to the file;
             // the return value is then the empty string, never null.
             if (rAppSettingsSection.Settings[vKey] == null) { rAppSettingsSection.Settings.Add(vKey, string.Empty); }
-            return rAppSettingsSection.Settings[vKey].Value.ToString();
+            return rAppSettingsSection.Settings[vKey].Value;
         }
         private bool GetSettingBool(string vKey, ref AppSettingsSection rAppSettingsSection)
         {
@@ -52,7 +52,7 @@ namespace ZalroVan
             if (rAppSettingsSection.Settings[vKey] == null) { rAppSettingsSection.Settings.Add(vKey, "false"); }
             // Case-insensitive match on "true"; any other text, including an empty value, reads as
             // false.
-            return rAppSettingsSection.Settings[vKey].Value.ToString().ToLower() == "true".ToLower();
+            return rAppSettingsSection.Settings[vKey].Value.ToLower() == "true";
         }
         private void SetSettingString(string vKey, string vValue, ref AppSettingsSection rAppSettingsSection)
         {
@@ -61,7 +61,7 @@ namespace ZalroVan
         }
         private void SetSettingBool(string vKey, bool vValue, ref AppSettingsSection rAppSettingsSection)
         {
-            string settingValue = vValue == true ? "true" : "false";
+            string settingValue = vValue ? "true" : "false";
             if (rAppSettingsSection.Settings[vKey] == null) { rAppSettingsSection.Settings.Add(vKey, settingValue); }
             else rAppSettingsSection.Settings[vKey].Value = settingValue;
         }

@@ -249,8 +249,7 @@ namespace ZalroVan
             try
             {
                 InitializeComponent ();
-                FTP.FtpEventHandler ftpeventhandler = new FTP.FtpEventHandler(AnalyseConnectivite);
-                FTP.FTP.StatusChange        += ftpeventhandler;
+                FTP.FTP.StatusChange        += AnalyseConnectivite;
 
                 // pour éviter d'avoir n'importe quoi dans le champ à l'affichage
                 LIB_ASSISTANCE_OCTAVE.Text     = string.Empty;

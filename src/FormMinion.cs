@@ -25,9 +25,8 @@ namespace ZalroVan
             {
                 PIC_ACCESSIBILITE_WSE.Image = Properties.Resources.loading;
                 bool isErreur = false;
-                HttpWebRequest request = null;
 
-                request = (HttpWebRequest)System.Net.WebRequest.Create(Commun.WseSuivi.Url);
+                HttpWebRequest request = (HttpWebRequest)System.Net.WebRequest.Create(Commun.WseSuivi.Url);
                 try
                 {
                     using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
@@ -127,7 +126,7 @@ namespace ZalroVan
                 }
 
                 oFrmTse = new frmTse();
-                oFrmTse.Disposed += oFrmTse_Disposed; ;
+                oFrmTse.Disposed += oFrmTse_Disposed;
 
                 try
                 {
@@ -269,7 +268,7 @@ namespace ZalroVan
                 try
                 {
                     LIB_ASSISTANCE_OCTAVE.Text = "Téléchargement de OctaveAssistance... Patientez";
-                    Uri url = new Uri(@UrlAssistance);
+                    Uri url = new Uri(UrlAssistance);
                     using (var myWebClient = new WebClient())
                     {
                         myWebClient.DownloadProgressChanged += wc_DownloadProgressChanged;

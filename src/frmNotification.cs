@@ -210,10 +210,9 @@ namespace ZalroVan
         /// <param name="e"></param>
         private void panel1_Paint(System.Object sender, System.Windows.Forms.PaintEventArgs e)
         {
-            Rectangle dessin;
             System.Drawing.Pen lign = new System.Drawing.Pen(colors[(int)TableColor.ToolbarButtonBorder], 1);
 
-            dessin = new Rectangle(0, 0, panel1.Width, panel1.Height);
+            Rectangle dessin = new Rectangle(0, 0, panel1.Width, panel1.Height);
             System.Drawing.Drawing2D.LinearGradientBrush Lgrad = new System.Drawing.Drawing2D.LinearGradientBrush(dessin, colors[(int)TableColor.ToolbarGradientStart], colors[(int)TableColor.ToolbarGradientEnd], System.Drawing.Drawing2D.LinearGradientMode.Vertical);
             e.Graphics.FillRectangle(Lgrad, dessin);
             e.Graphics.DrawLine(lign, 0, 0, 0, panel1.Height);
@@ -234,9 +233,8 @@ namespace ZalroVan
         private void plHaut_Paint(System.Object sender, System.Windows.Forms.PaintEventArgs e)
         {
             System.Drawing.Pen lign = new System.Drawing.Pen(colors[(int)TableColor.ToolbarButtonBorder], 1);
-            Rectangle dessin;
 
-            dessin = new Rectangle(0, 0, plHaut.Width, plHaut.Height);
+            Rectangle dessin = new Rectangle(0, 0, plHaut.Width, plHaut.Height);
             // LinearGradientBrush rejects an empty rectangle. plHaut is docked to the top with a
             // height of 7, and MinimumSize keeps the form 259 wide, so the rectangle here is not
             // empty.

@@ -95,10 +95,9 @@ namespace ZalroVan
                 this.msRdpClient.Domain = csDomaine;
 
                 //Adresse du serveur et son port eventuellement
-                string[] csaInfoServeur;
                 // "host:port" splits into server and port, e.g. "srv:3390" gives Server "srv",
                 // RDPPort 3390. With extra colons only the first two parts are read.
-                csaInfoServeur = csServeur.Split(':');
+                string[] csaInfoServeur = csServeur.Split(':');
                 if (csaInfoServeur.Length > 1)  // si un port est indiqué
                 {
                     try
@@ -417,9 +416,7 @@ namespace ZalroVan
             }
             else
             {
-                String discDescriptionMessage = String.Empty;
-
-                discDescriptionMessage = MsTscAxEvents_OnDisconnectedDiscReason.GetDescriptionDiscReasonOrDefaultDescription(nDiscReason);
+                String discDescriptionMessage = MsTscAxEvents_OnDisconnectedDiscReason.GetDescriptionDiscReasonOrDefaultDescription(nDiscReason);
                 bool closeFormAndMessageOnly = true;
 
                 //COnnexion internet ?

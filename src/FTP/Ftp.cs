@@ -95,7 +95,7 @@ namespace ZalroVan.FTP
                     ftpwrq.Credentials = new NetworkCredential(vIdentifiant, vMotDePasse);
                     ftpwrq.Method = WebRequestMethods.Ftp.PrintWorkingDirectory;
                     ftpwrq.UsePassive = ConfigResident.PassiveTransfer;
-                    ftpwrq.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", "FTP", WebRequestMethods.Ftp.PrintWorkingDirectory.ToString(), Commun.wwCompteurFtp);
+                    ftpwrq.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", "FTP", WebRequestMethods.Ftp.PrintWorkingDirectory, Commun.wwCompteurFtp);
                     ftpwrq.ServicePoint.ConnectionLimit = ConnectionLimit; //10
                     ftpwrq.KeepAlive = true;
                     ftpwrq.Timeout = Timeout; //10000
@@ -346,9 +346,8 @@ namespace ZalroVan.FTP
                 }
             }
 
-            string message = result.message;
-            FtpMessage = message;
-            return message;
+            FtpMessage = result.message;
+            return result.message;
         }
 
         public static void Clear()

@@ -15,7 +15,7 @@ namespace ZalroVan.FTP
                 FtpWebRequest request = (FtpWebRequest)WebRequest.Create(remoteUri);
                 request.Credentials = FTP.NetworkCredential;
                 request.Method = WebRequestMethods.Ftp.DeleteFile;
-                request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.DeleteFile.ToString(), Commun.wwCompteurFtp);
+                request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.DeleteFile, Commun.wwCompteurFtp);
                 request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
                 request.KeepAlive = true;
                 request.UsePassive = ConfigResident.PassiveTransfer;
@@ -60,7 +60,7 @@ namespace ZalroVan.FTP
             request.Credentials = FTP.NetworkCredential;
             request.Method = WebRequestMethods.Ftp.UploadFile;
             request.UsePassive = ConfigResident.PassiveTransfer;
-            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.UploadFile.ToString(), Commun.wwCompteurFtp);
+            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.UploadFile, Commun.wwCompteurFtp);
             request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
 
@@ -76,7 +76,7 @@ namespace ZalroVan.FTP
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(remoteUri);
             request.Credentials = FTP.NetworkCredential;
             request.Method = WebRequestMethods.Ftp.DownloadFile;
-            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.DownloadFile.ToString(), Commun.wwCompteurFtp);
+            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.DownloadFile, Commun.wwCompteurFtp);
             request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
             request.UsePassive = ConfigResident.PassiveTransfer;
@@ -147,7 +147,7 @@ namespace ZalroVan.FTP
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(remoteUri);
             request.Credentials = FTP.NetworkCredential;
             request.Method = WebRequestMethods.Ftp.ListDirectory;
-            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.ListDirectory.ToString(), Commun.wwCompteurFtp);
+            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.ListDirectory, Commun.wwCompteurFtp);
             request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
             request.UsePassive = ConfigResident.PassiveTransfer;
@@ -169,7 +169,7 @@ namespace ZalroVan.FTP
             FtpWebRequest request = (FtpWebRequest)WebRequest.Create(remoteUri);
             request.Credentials = FTP.NetworkCredential;
             request.Method = WebRequestMethods.Ftp.MakeDirectory;
-            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.MakeDirectory.ToString(), Commun.wwCompteurFtp);
+            request.ConnectionGroupName = string.Format("Resident.{0}.{1}{2:0}", flux.ToString(), WebRequestMethods.Ftp.MakeDirectory, Commun.wwCompteurFtp);
             request.ServicePoint.ConnectionLimit = FTP.ConnectionLimit;
             request.KeepAlive = true;
             request.UsePassive = ConfigResident.PassiveTransfer;

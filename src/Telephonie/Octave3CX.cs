@@ -83,14 +83,11 @@ namespace ZalroVan.Telephonie
         private static void DownLoadFile(string filePath, string fileName)
         {
             string toUpdate = Path.Combine(Path.GetTempPath(), Path.GetFileName(filePath));
-            using (WebClient client = new WebClient())
-            {
-                var result = Processus.MakeDownload(string.Format(FormMinion.UrlDownloadGenerique , fileName), toUpdate);
-                Trace.WriteTrace(string.Format("Téléchargement {0} : {1} => {2} - {3}", fileName, (result == HttpStatusCode.OK ? "OK" : "KO"), (int)result, result.ToString()));
-                // téléchargement en échec : le fichier installé est gardé
-                if (result != HttpStatusCode.OK)
-                    return;
-            }
+            var result = Processus.MakeDownload(string.Format(FormMinion.UrlDownloadGenerique , fileName), toUpdate);
+            Trace.WriteTrace(string.Format("Téléchargement {0} : {1} => {2} - {3}", fileName, (result == HttpStatusCode.OK ? "OK" : "KO"), (int)result, result.ToString()));
+            // téléchargement en échec : le fichier installé est gardé
+            if (result != HttpStatusCode.OK)
+                return;
 
             File.Delete(filePath);
             File.Move(toUpdate, filePath);

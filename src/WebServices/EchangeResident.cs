@@ -57,9 +57,7 @@ namespace ZalroVan.WebServices
                         break;
                 }
                 System.Diagnostics.Debug.Print("Nombre essais HTTP : " + lNbEssais.ToString());
-                string HostToTest = string.Empty;
-                Plateforme lPlateforme = ConfigurationResident.ConfigResident.Plateforme;
-                HostToTest = "https://wse.vendor.example";
+                string HostToTest = "https://wse.vendor.example";
                 rHostToTest = HostToTest;
                 Stopwatch lStopWatch = new Stopwatch();
 
@@ -104,7 +102,7 @@ namespace ZalroVan.WebServices
                 if (lNbHTTPAyantReussi > 0)
                 {
                     // Passage en moyenne
-                    rHTTPMoyen = rHTTPMoyen / (Int64)lNbHTTPAyantReussi;
+                    rHTTPMoyen = rHTTPMoyen / lNbHTTPAyantReussi;
                     // calcul
                     rPourCentPerte = ((lNbEssais - lNbHTTPAyantReussi) * 100 / lNbEssais);
                     // Calcul le % de différence entre lePing qui à pris le plus de temps par rapport à celui qui en a pris le moins
@@ -115,7 +113,7 @@ namespace ZalroVan.WebServices
                     }
                     if ((ConfigurationResident.ConfigResident.Plateforme == Plateforme.SAAS04))
                     using (ZalroVan.WSE.Resident.Suivi04.Suivi lSuivi04 = new ZalroVan.WSE.Resident.Suivi04.Suivi())
-                        lSuivi04.PutStatistiqueConnexion(vClient,vLogin, HostToTest, "HTTP", lNbEssais, 0, int.Parse(rHTTPMoyen.ToString()), int.Parse(rPourCentPerte.ToString()), int.Parse(rPourCentDiffMinMax.ToString()));
+                        lSuivi04.PutStatistiqueConnexion(vClient,vLogin, HostToTest, "HTTP", lNbEssais, 0, (int)rHTTPMoyen, (int)rPourCentPerte, (int)rPourCentDiffMinMax);
 
                     return true;
                 }
@@ -218,7 +216,7 @@ namespace ZalroVan.WebServices
                 if (lNbPingAyantReussi > 0)
                 {
                     // Passage en moyenne
-                    rPingMoyen = rPingMoyen / (Int64)lNbPingAyantReussi;
+                    rPingMoyen = rPingMoyen / lNbPingAyantReussi;
                     // calcul le pourcentage de perte
                     rPourCentPerte = lNbEssais > 0 ? decimal.Round(((decimal)lNbEssais - lNbPingAyantReussi) * 100 / lNbEssais, 0) : 0;
                     // Calcul le % de différence entre lePing qui à pris le plus de temps par rapport à celui qui en a pris le moins
@@ -229,7 +227,7 @@ namespace ZalroVan.WebServices
                     }
                     if ((ConfigurationResident.ConfigResident.Plateforme == Plateforme.SAAS04))
                         using (var lSuivi04 = new ZalroVan.WSE.Resident.Suivi04.Suivi())
-                            lSuivi04.PutStatistiqueConnexion(vClient,vLogin, HostToTest, "PING", lNbEssais, int.Parse(rPingMoyen.ToString()), 0, int.Parse(rPourCentPerte.ToString()), int.Parse(rPourCentDiffMinMax.ToString()));
+                            lSuivi04.PutStatistiqueConnexion(vClient,vLogin, HostToTest, "PING", lNbEssais, (int)rPingMoyen, 0, (int)rPourCentPerte, (int)rPourCentDiffMinMax);
                     return true;
                 }
             }
