@@ -145,7 +145,7 @@ namespace ZalroVan
                 Trace.WriteTrace("Ajout des imprimantes");
                 Commun.wwTraceConnexion += Environment.NewLine + DateTime.Now.ToString("dd/MM/yyyy - HH:mm:ss.fff") + " : Ajout des imprimantes";
 
-                int Priorite = 1; // Item : Imprimante par défaut
+                int Priorite = 1; // Imprimante par défaut
                 foreach (string Imprimante in LST_IMPRIMANTE.CheckedItems)
                 {
                     try
@@ -254,7 +254,7 @@ namespace ZalroVan
 			}
         }
 
-        // Item : Utilitaire OctaveAssistance
+        // Utilitaire OctaveAssistance
         /// <summary>
         /// Si le fichier de l'assistant est absent ou a été créé il y a plus de 15 jours, il est téléchargé avant d'être lancé
         /// </summary>
@@ -549,7 +549,7 @@ namespace ZalroVan
                                 Commun.wwTraceConnexion += Environment.NewLine + DateTime.Now.ToString("dd/MM/yyyy - HH:mm:ss.fff") + " : Identification FTP OK";
                                 Commun.wwFTPHote = ConfigurationResident.ConfigResident.Ftp;
 
-                                // Item : Notification
+                                // Notification
                                 // A horaire fixe venant du ping-pong une notification peut avoir lieu
                                 UpdateApp.CheckNotifyFromWse();
                                 // A imposer le lancement telechargement et installation de la derniere version resident s il y a lieu
@@ -579,14 +579,14 @@ namespace ZalroVan
                                 }
 
           
-                                // Item : Si il existe des logs non envoyés
+                                // Si il existe des logs non envoyés
                                 JournalErreurResident.TenteEnvoiJournalErreur();
                                 if (ZE_LOGIN_SAAS.Text.ToUpper().EndsWith(".OCTAVE"))
                                 {
                                     btSuiviTempsOctave.Visible = true;
                                 }
 
-                                // Item : Si client OctaveBI&Excel autorisé
+                                // Si client OctaveBI&Excel autorisé
                                 bool isCompOctaveBiClient = false;
                                 if (ConfigurationResident.ConfigResident.Plateforme.Equals(Plateforme.SAAS04))
                                 {
@@ -601,7 +601,7 @@ namespace ZalroVan
                                 }
                                 btBIRubanExcel.Visible = isCompOctaveBiClient;
                                
-                                // Item : pour le suivi client TRACE INFORMAIONS UTILISATEUR
+                                // Pour le suivi client TRACE INFORMAIONS UTILISATEUR
                                 TraceInformationsPosteUtilisateur();
 
                                 break;
