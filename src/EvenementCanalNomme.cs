@@ -613,11 +613,11 @@ namespace ZalroVan
             {
                 if (mTaille == 0)
                 {
-                    int mLargeur;
+                    int nLargeur;
 
-                    int.TryParse(PrintToOpos("GetAfficheurColonnes", "OCTAVEAFFICHEUR", string.Empty), out mLargeur);
+                    int.TryParse(PrintToOpos("GetAfficheurColonnes", "OCTAVEAFFICHEUR", string.Empty), out nLargeur);
 
-                    mTaille = mLargeur * Hauteur;
+                    mTaille = nLargeur * Hauteur;
                 }
 
                 return mTaille;

@@ -42,7 +42,7 @@ namespace ZalroVan.FTP
             Uri uri = new Uri(string.Format("ftp://{0}", vHote));
 
             FtpWebResponse ftpwr = null;
-            Exception exceptionHttp = null;
+            Exception exceptionFtp = null;
 
             string reponse = string.Empty;
             int statusCode = 0;
@@ -60,9 +60,9 @@ namespace ZalroVan.FTP
                         {
                             if (!iar.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(2), false))
                             {
-                                exceptionHttp = new TimeoutException();
-                                reponse = string.Format("{0:0} Le serveur {1} n'a pas répondu dans le délai imparti.", 0, uri.Host, exceptionHttp.Message);
-                                throw exceptionHttp;
+                                exceptionFtp = new TimeoutException();
+                                reponse = string.Format("{0:0} Le serveur {1} n'a pas répondu dans le délai imparti.", 0, uri.Host, exceptionFtp.Message);
+                                throw exceptionFtp;
                             }
                         }
                         using (NetworkStream stream = tcpClient.GetStream())
@@ -104,11 +104,11 @@ namespace ZalroVan.FTP
                 catch (WebException ex)
                 {
                     ftpwr = (FtpWebResponse)ex.Response;
-                    exceptionHttp = ex;
+                    exceptionFtp = ex;
                 }
                 catch (Exception ex)
                 {
-                    exceptionHttp = ex;
+                    exceptionFtp = ex;
                 }
                 using (ftpwr)
                 {
@@ -127,7 +127,7 @@ namespace ZalroVan.FTP
                 string[] items = reponse.Split(new char[] { ' ' }, 2, StringSplitOptions.RemoveEmptyEntries);
                 if (items.Length == 0)
                 {
-                    items = new string[] { "0", exceptionHttp != null ? exceptionHttp.Message : string.Empty };
+                    items = new string[] { "0", exceptionFtp != null ? exceptionFtp.Message : string.Empty };
                 }
                 statusCode = int.Parse(items[0]);
                 code       = (FtpStatusCode)statusCode;

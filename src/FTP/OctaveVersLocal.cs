@@ -33,11 +33,11 @@ namespace ZalroVan.FTP
 
                     try
                     {
-                        string[] r = FtpFactory.ListDirectory(Flux.OctaveVersLocal, uri);
+                        string[] listeFichiers = FtpFactory.ListDirectory(Flux.OctaveVersLocal, uri);
 
-                        Trace.WriteTrace("FTP : " + r.Length + " fichier(s)");
+                        Trace.WriteTrace("FTP : " + listeFichiers.Length + " fichier(s)");
 
-                        foreach (string item in r)
+                        foreach (string item in listeFichiers)
                         {
                             if (!quarentaine.Contains(item) && wwListeFichierEnCours.Count < wwNbTelechargementSimultane && !wwListeFichierEnCours.Contains(item) && !String.IsNullOrEmpty(item) && !item.StartsWith(".") && !item.Equals("Thumbs.db", StringComparison.InvariantCultureIgnoreCase) && !wwListeFichierNonSupprimes.Contains(item))
                             {

@@ -40,10 +40,10 @@ namespace ZalroVan.FTP
                     DateTime date = DateTime.Now;
                     System.IO.FileInfo octaveFile = new System.IO.FileInfo(sDossierFichier);
                     string extension = octaveFile.Extension;
-                    string s = Path.GetFileNameWithoutExtension(octaveFile.Name);
+                    string nomSansExtension = Path.GetFileNameWithoutExtension(octaveFile.Name);
                     string sdate = date.ToString("yyyyMMddHHmmss");
                     String linkedFilePath = Path.Combine(Commun.csDossierOctaveVersLocal, "FichierLie");
-                    String linkedFile = Path.Combine(linkedFilePath, s + "_" + sdate + extension);
+                    String linkedFile = Path.Combine(linkedFilePath, nomSansExtension + "_" + sdate + extension);
                     if (!Directory.Exists(linkedFilePath))
                     { //S'il n'existe pas... on le crée
                         try

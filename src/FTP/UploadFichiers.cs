@@ -46,11 +46,11 @@ namespace ZalroVan.FTP
 
                     //liste les fichiers à transférer
                     DirectoryInfo directoryInfo = new DirectoryInfo(Commun.csDossierLocalVersOctave);
-                    foreach (FileInfo filename in directoryInfo.GetFiles())
+                    foreach (FileInfo fichier in directoryInfo.GetFiles())
                     {
-                        listeFichier.Add(filename.Name);
-                        AddFileToUpload(filename.Name, "EnAttente");
-                        Trace.WriteTrace("Fichier en attente : " + filename.Name);
+                        listeFichier.Add(fichier.Name);
+                        AddFileToUpload(fichier.Name, "EnAttente");
+                        Trace.WriteTrace("Fichier en attente : " + fichier.Name);
                     }
 
                     //EnCours (on le lit dans le fichier)
