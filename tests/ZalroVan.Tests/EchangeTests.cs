@@ -52,20 +52,29 @@ namespace ZalroVan.Tests
         {
             var minion = Connecte();
             Func<string> trace = () => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text);
-            string nom = Outils.NomUnique("liste", ".txt");
-            File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, nom), "liste");
+            // Le suivi liste le dossier toutes les secondes, l'envoi le vide toutes les deux : un fichier
+            // envoyé avant un passage du suivi n'est jamais listé, un autre est alors déposé.
+            string Depose()
+            {
+                for (int essai = 0; essai < 5; essai++)
+                {
+                    string depot = Outils.NomUnique("liste", ".txt");
+                    File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, depot), "liste");
+                    if (Outils.Attend(() => trace().Contains(depot + " (Terminé)"), 10)) return depot;
+                }
+                return null;
+            }
+            string nom = Depose();
 
-            Assert.True(Outils.Attend(() => trace().Contains(nom + " (Terminé)")));
+            Assert.NotNull(nom);
 
             // le fichier de l'envoi en cours reste ouvert par son rédacteur le temps d'un passage du suivi
             string enCours = Path.Combine(Commun.csCheminOctave, "UploadEnCours.txt");
             File.WriteAllText(enCours, nom);
             using (new FileStream(enCours, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) System.Threading.Thread.Sleep(2500);
             File.Delete(enCours);
-            string suivant = Outils.NomUnique("liste", ".txt");
-            File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, suivant), "liste");
 
-            Assert.True(Outils.Attend(() => trace().Contains(suivant + " (Terminé)")));
+            Assert.NotNull(Depose());
             Assert.Contains(nom + " (Terminé)", trace());
         }
 
