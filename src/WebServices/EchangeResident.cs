@@ -106,7 +106,7 @@ namespace ZalroVan.WebServices
                     // calcul
                     rPourCentPerte = ((lNbEssais - lNbHTTPAyantReussi) * 100 / lNbEssais);
                     // Calcul le % de différence entre lePing qui à pris le plus de temps par rapport à celui qui en a pris le moins
-                    rPourCentDiffMinMax = lHTTPMin > 0 ? decimal.Round((decimal)lHTTPMax / (decimal)lHTTPMin * 100, 0) : 0;
+                    rPourCentDiffMinMax = lHTTPMin > 0 ? decimal.Round((decimal)lHTTPMax / lHTTPMin * 100, 0) : 0;
                     if (vKeyLongueurTest == "CONTINU")
                     {
                         HostToTest = "CONT_" + HostToTest;
