@@ -54,19 +54,19 @@ namespace ZalroVan.Tests
             Func<string> trace = () => Outils.SurUI(() => Outils.Champ<TextBox>(minion, "tb_Trace").Text);
             // Le suivi liste le dossier toutes les secondes, l'envoi le vide toutes les deux : un fichier
             // envoyé avant un passage du suivi n'est jamais listé, un autre est alors déposé.
-            string Depose()
+            string Depose(string etat)
             {
                 for (int essai = 0; essai < 5; essai++)
                 {
                     string depot = Outils.NomUnique("liste", ".txt");
                     File.WriteAllText(Path.Combine(Commun.csDossierLocalVersOctave, depot), "liste");
-                    if (Outils.Attend(() => trace().Contains(depot + " (Terminé)"), 10)) return depot;
+                    if (Outils.Attend(() => trace().Contains(depot + etat), 10)) return depot;
                 }
                 return null;
             }
-            string nom = Depose();
+            string nom = Depose(" (Terminé)");
 
-            Assert.NotNull(nom);
+            Assert.True(nom != null, trace());
 
             // le fichier de l'envoi en cours reste ouvert par son rédacteur le temps d'un passage du suivi
             string enCours = Path.Combine(Commun.csCheminOctave, "UploadEnCours.txt");
@@ -74,7 +74,8 @@ namespace ZalroVan.Tests
             using (new FileStream(enCours, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) System.Threading.Thread.Sleep(2500);
             File.Delete(enCours);
 
-            Assert.NotNull(Depose());
+            // le suivi continue : il liste le nouveau fichier, envoyé ou encore en attente du serveur FTP
+            Assert.True(Depose(" (") != null, trace());
             Assert.Contains(nom + " (Terminé)", trace());
         }
 
