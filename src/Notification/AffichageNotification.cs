@@ -49,7 +49,7 @@ namespace ZalroVan.Notification
 
         private void wwFrmNotification_LinkClicked(object sender, EventArgs e)
         {
-            wwFrmNotification.Hide();
+            wwFrmNotification.Close();
             if (wwListeFileInfo.Count > 1)
                 Processus.MakeCall("explorer", Commun.csDossierOctaveVersLocal);
             else

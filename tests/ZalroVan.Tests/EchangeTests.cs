@@ -6,6 +6,7 @@ using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 using ZalroVan.FTP;
+using ZalroVan.Notification;
 using ZalroVan.WSE.Resident.Resident04;
 using static ZalroVan.ConfigurationResident;
 
@@ -101,6 +102,35 @@ namespace ZalroVan.Tests
             Assert.False(File.Exists(Path.Combine(Outils.RacineFtp, "OctaveVersLocal", nom)));
             Assert.Contains("Un nouveau fichier a été récupéré.", textes);
             Assert.Contains("Ouvrir le fichier", textes);
+        }
+
+        [Theory]
+        [InlineData(1, "xdg-open\tfichier\t")]
+        [InlineData(2, "explorer\tdossier\t")]
+        public void NotificationLien_OuvreLaReceptionEtRendLaFenetrePrincipale(int nombre, string ouverture)
+        {
+            var minion = Outils.Minion;
+            var fichiers = new List<FileInfo>();
+            for (int i = 0; i < nombre; i++)
+            {
+                string chemin = Path.Combine(Path.GetTempPath(), Outils.NomUnique("lien", ".txt"));
+                File.WriteAllText(chemin, "lien");
+                fichiers.Add(new FileInfo(chemin));
+            }
+            string cible = nombre > 1 ? Commun.csDossierOctaveVersLocal : fichiers[0].FullName;
+            int avant = Outils.Journal("ouvertures.log").Length;
+            var affichage = new AffichageNotification(fichiers);
+            var notification = Outils.Champ<frmNotification>(affichage, "wwFrmNotification");
+            // la notification s'affiche sur son propre fil, comme FormMinion la lance ; son lien est cliqué dès l'affichage
+            notification.Shown += (s, e) => typeof(frmNotification).GetMethod("llLink_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(notification, new object[] { null, EventArgs.Empty });
+            var fil = new System.Threading.Thread(affichage.Start);
+            fil.SetApartmentState(System.Threading.ApartmentState.STA);
+            fil.Start();
+
+            // la boîte modale désactive les autres fenêtres jusqu'à sa fermeture
+            Assert.True(fil.Join(5000), "notification toujours affichée");
+            Assert.True(Outils.SurUI(() => minion.Enabled), "fenêtre principale laissée désactivée");
+            Assert.True(Outils.Attend(() => Outils.Journal("ouvertures.log").Substring(avant).Contains(ouverture + cible), 10));
         }
 
         [Fact]
